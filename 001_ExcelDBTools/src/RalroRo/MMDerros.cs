@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace RalroRo
+{
+    class MMDerros
+    {
+        /// <summary>
+        /// Each call with a message starts a block with a timestamped banner. Exception text and
+        /// stack frame method, file and line are appended only when an exception is given, and only
+        /// then does the timer start.
+        /// </summary>
+        public static void error_handler(string errormessage, Exception thisException = null, StackTrace thisStackTrace = null, Timer errorTimer = null)
+        {
+            if (!string.IsNullOrEmpty(errormessage))
+            {
+                errorlist.Add(string.Format("*******BEGIN NEW MESSAGE ON {0}******************",DateTime.Now));
+                errorlist.Add(errormessage);
+            }
+            if (thisException != null)
+            {
+                errorlist.Add(thisException.ToString());
+                if (string.IsNullOrEmpty(errormessage))
+                {
+                    errorlist.Add(errormessage);
+                }
+                errorlist.Add(thisException.ToString());
+                if (thisStackTrace != null)
+                {
+                    for (int i = 0; i < thisStackTrace.FrameCount; i++)
+                    {
+                        StackFrame sf = thisStackTrace.GetFrame(i);
+                        if (sf != null)
+                        {
+                            if (sf.GetMethod() != (MethodBase)null)
+                            {
+                                errorlist.Add(sf.GetMethod().ToString());
+                            }
+                            if (sf.GetFileName() != null)
+                            {
+                                errorlist.Add(sf.GetFileName().ToString());
+                            }
+                            errorlist.Add(sf.GetFileLineNumber().ToString());
+                        }
+                    }
+                }
+                if(errorTimer != null)
+                {
+                    errorTimer.Start();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Clears every logged line and stops the timer, if one is given.
+        /// </summary>
+        public static void clear_errors(Timer errorTimer = null)
+        {
+            errorlist.Clear();
+            if(errorTimer != null)
+            {
+                errorTimer.Stop();
+            }
+        }
+
+        /// <summary>
+        /// This is a shared static list with no locking, written from background reads as well as
+        /// the UI.
+        /// </summary>
+        public static List<string> errorlist = new List<string>();
+    }
+}
