@@ -184,7 +184,7 @@ namespace ExcelDBTools
             // 
             // sqlDetailBindingSource
             // 
-            this.sqlDetailBindingSource.DataSource = typeof(ExcelDBTools.sqlDtl);
+            this.sqlDetailBindingSource.DataSource = typeof(ValvoLor.sqlDtl);
             // 
             // statusStrip1
             // 

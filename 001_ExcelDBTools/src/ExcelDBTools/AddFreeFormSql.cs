@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.Entity.Validation;
+using ValvoLor;
 
 
 namespace ExcelDBTools
@@ -120,7 +121,7 @@ namespace ExcelDBTools
                 #region set the value and description of params
                 // Reads rows from the DB, ordered by id, so they match the ?1, ?2 ... order in the
                 // SQL.
-                sqlDetailBindingSource.DataSource = _db.sqlDtl.Where(p => p.SqlId == _sqlid).OrderBy(p => p.SqlDtlId);
+                sqlDetailBindingSource.DataSource = _db.sqlDtl.Where(p => p.SqlId == _sqlid).OrderBy(p => p.SqlDtlId).ToList();
                 DGVparameters.DataSource = sqlDetailBindingSource;
                 #endregion
             }

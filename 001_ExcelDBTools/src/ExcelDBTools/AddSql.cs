@@ -17,6 +17,7 @@ using System.Text.RegularExpressions;
 using ExcelDBTools.classes;
 using ExcelDBTools;
 using RalroRo;
+using ValvoLor;
 
 namespace ExcelDBTools
 {
@@ -2934,7 +2935,7 @@ namespace ExcelDBTools
             // 
             // sqlDetailBindingSource
             // 
-            this.sqlDetailBindingSource.DataSource = typeof(ExcelDBTools.sqlDtl);
+            this.sqlDetailBindingSource.DataSource = typeof(ValvoLor.sqlDtl);
             // 
             // AddSql
             // 

@@ -1,5 +1,6 @@
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
+using ValvoLor;
 using System.Runtime;
 
 namespace ExcelDBTools

@@ -13,7 +13,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using ExcelDBTools;
-using static ExcelDBTools.MainForm;
+using static ExcelDBTools.AddSql;
 
 namespace RalroRo
 {

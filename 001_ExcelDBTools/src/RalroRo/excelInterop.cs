@@ -369,7 +369,7 @@ namespace RalroRo
             }
         }
 
-        public static void returnExcelWorkbooksBackground(string excelFilename, ref List<string> workbooks, ExcelDBTools.MainForm.setStatusDelegate setStatus)
+        public static void returnExcelWorkbooksBackground(string excelFilename, ref List<string> workbooks, ExcelDBTools.AddSql.setStatusDelegate setStatus)
         {
 
             excelInterop.returnExcelEworkbooksDelegage rew = new excelInterop.returnExcelEworkbooksDelegage(returnExcelWorkbooks);

@@ -94,6 +94,17 @@ namespace ExcelDBTools.SeltevanRegistration
                 this.RaisePropertyChanged("time_stamp");
             }
         }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null))
+            {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
     }
 
     /// <remarks/>
@@ -112,6 +123,14 @@ namespace ExcelDBTools.SeltevanRegistration
         private string contactsField;
 
         private System.DateTime usage_dateField;
+
+        private string machineIDField;
+
+        private string seltevan_productField;
+
+        private string excelDBTCurrnetVersionField;
+
+        private string statusField;
 
         /// <remarks/>
         public string machine_serial_number
@@ -166,6 +185,73 @@ namespace ExcelDBTools.SeltevanRegistration
             {
                 this.usage_dateField = value;
                 this.RaisePropertyChanged("usage_date");
+            }
+        }
+
+        /// <remarks/>
+        public string machineID
+        {
+            get
+            {
+                return this.machineIDField;
+            }
+            set
+            {
+                this.machineIDField = value;
+                this.RaisePropertyChanged("machineID");
+            }
+        }
+
+        /// <remarks/>
+        public string seltevan_product
+        {
+            get
+            {
+                return this.seltevan_productField;
+            }
+            set
+            {
+                this.seltevan_productField = value;
+                this.RaisePropertyChanged("seltevan_product");
+            }
+        }
+
+        /// <remarks/>
+        public string excelDBTCurrnetVersion
+        {
+            get
+            {
+                return this.excelDBTCurrnetVersionField;
+            }
+            set
+            {
+                this.excelDBTCurrnetVersionField = value;
+                this.RaisePropertyChanged("excelDBTCurrnetVersion");
+            }
+        }
+
+        /// <remarks/>
+        public string status
+        {
+            get
+            {
+                return this.statusField;
+            }
+            set
+            {
+                this.statusField = value;
+                this.RaisePropertyChanged("status");
+            }
+        }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null))
+            {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
         }
     }
@@ -224,6 +310,17 @@ namespace ExcelDBTools.SeltevanRegistration
             {
                 this.abbreviationField = value;
                 this.RaisePropertyChanged("abbreviation");
+            }
+        }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null))
+            {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
         }
     }

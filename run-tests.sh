@@ -1,0 +1,18 @@
+#!/usr/bin/env bash
+# Builds the program and its tests, then runs every test assembly under Mono in a virtual display.
+set -euo pipefail
+cd "$(dirname "$0")"
+
+dotnet build 001_ExcelDBTools/tests/ExcelDBTools.Tests -nologo -v q
+
+passed=0; failed=0; skipped=0; status=0
+for assembly in 001_ExcelDBTools/tests/ExcelDBTools.Tests/bin/Debug/net48/ExcelDBTools.Tests.dll; do
+  folder=$(dirname "$assembly")
+  (cd "$folder" && xvfb-run -a mono xunit.console.exe "$(basename "$assembly")" -xml results.xml) || status=1
+  totals=$(grep -o '<assembly [^>]*>' "$folder/results.xml")
+  passed=$((passed + $(sed -E 's/.* passed="([0-9]+)".*/\1/' <<<"$totals")))
+  failed=$((failed + $(sed -E 's/.* failed="([0-9]+)".*/\1/' <<<"$totals")))
+  skipped=$((skipped + $(sed -E 's/.* skipped="([0-9]+)".*/\1/' <<<"$totals")))
+done
+echo "$passed passed, $failed failed, $skipped skipped"
+exit $status
