@@ -8,7 +8,7 @@ dotnet build 001_ExcelDBTools/tests/ExcelDBTools.Tests -nologo -v q
 passed=0; failed=0; skipped=0; status=0
 for assembly in 001_ExcelDBTools/tests/ExcelDBTools.Tests/bin/Debug/net48/ExcelDBTools.Tests.dll; do
   folder=$(dirname "$assembly")
-  (cd "$folder" && xvfb-run -a mono xunit.console.exe "$(basename "$assembly")" -xml results.xml) || status=1
+  (cd "$folder" && xvfb-run -a mono xunit.console.exe "$(basename "$assembly")" -noshadow -xml results.xml) || status=1
   totals=$(grep -o '<assembly [^>]*>' "$folder/results.xml")
   passed=$((passed + $(sed -E 's/.* passed="([0-9]+)".*/\1/' <<<"$totals")))
   failed=$((failed + $(sed -E 's/.* failed="([0-9]+)".*/\1/' <<<"$totals")))
