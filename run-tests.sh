@@ -3,6 +3,8 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
+export ODBCINI="${ODBCINI:-$PWD/001_ExcelDBTools/tests/odbc/odbc.ini}"
+
 dotnet build 001_ExcelDBTools/tests/ExcelDBTools.Tests -nologo -v q
 
 passed=0; failed=0; skipped=0; status=0

@@ -1689,7 +1689,7 @@ namespace ExcelDBTools
                     // Strip out non-ascii chars: http://stackoverflow.com/a/1398522/1832207                    
                     sql = sql.Replace(string.Format("?{0}", sqlDtlId),
                         string.Format("'{0}'",
-                            Regex.Replace(whichValue.Replace("'", "''"), "[^\\u0020-\\u007E]", string.Empty)));
+                            Regex.Replace((whichValue ?? "").Replace("'", "''"), "[^\\u0020-\\u007E]", string.Empty)));
                     break;
                 case "numeric":
                     sql = sql.Replace(string.Format("?{0}", sqlDtlId), string.Format("{0}", whichValue));

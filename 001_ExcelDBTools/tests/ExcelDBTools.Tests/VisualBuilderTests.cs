@@ -1,0 +1,189 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ExcelDBTools.Tests
+{
+    /// <summary>
+    /// The visual builder started as ExcelDBTools.exe SqlId, on the PostgreSQL data source.
+    /// </summary>
+    public class VisualBuilderTests
+    {
+        private const string RegionSql = "SELECT c.name FROM public.customers c WHERE c.region = ?1";
+
+        private static AddSql Open(SettingsWithFunction settings)
+        {
+            var window = (AddSql)Program.openFunction(new[] { settings.SqlId.ToString() });
+            window.Show();
+            Ui.Pump(1000);
+            return window;
+        }
+
+        private static string[] Children(TreeView tree, string group)
+        {
+            return tree.Nodes.Cast<TreeNode>().Single(n => n.Text == group).Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+        }
+
+        private static DataTable ShownTable(out string caption)
+        {
+            ShowTable shown = Application.OpenForms.OfType<ShowTable>().Single();
+            caption = Ui.Control(shown, "LBcaption").Text;
+            return (DataTable)((DataGridView)Ui.Control(shown, "DGVdata")).DataSource;
+        }
+
+        [SettingsDatabaseFact]
+        public void TablesAndViewsAppearAndTheFilterMenuNarrowsThem()
+        {
+            using (var settings = new SettingsWithFunction())
+            {
+                AddSql window = Open(settings);
+                var tree = (TreeView)Ui.Control(window, "TVtablesAndViews");
+                Assert.Contains("public.customers", Children(tree, "Tables"));
+                Assert.Contains("public.orders", Children(tree, "Tables"));
+                Assert.Contains("public.customer_orders", Children(tree, "Views"));
+
+                Ui.AnswerInputBox("cust");
+                Ui.Field<ToolStripMenuItem>(window, "smnFilterTables").PerformClick();
+
+                Assert.Equal(new[] { "public.customers" }, Children(tree, "Tables"));
+                Assert.Contains("public.customer_orders", Children(tree, "Views"));
+            }
+        }
+
+        [SettingsDatabaseFact]
+        public void TheManualEditorRefusesAnUpdateAndParsesASelectIntoTableFieldFilterAndParameterRow()
+        {
+            using (var settings = new SettingsWithFunction())
+            {
+                AddSql window = Open(settings);
+                var editor = new ModifySqlManually(window);
+                editor.Show();
+                Ui.Control(editor, "TBsql").Text = "UPDATE customers SET name = 'x'";
+                ((Button)Ui.Control(editor, "BTsave")).PerformClick();
+                Assert.Equal(new[] { "UPDATE statements are not allowed!" }, ((ListBox)Ui.Control(editor, "LBmessages")).Items.Cast<string>());
+                Assert.False(window._sqlHdr.manualOverride);
+
+                Ui.Control(editor, "TBsql").Text = RegionSql;
+                ((Button)Ui.Control(editor, "BTsave")).PerformClick();
+
+                Assert.True(editor.IsDisposed);
+                Assert.True(window.CBmanualSql.Checked);
+                Assert.Equal(RegionSql, window.TBmultilineSql.Text);
+                Assert.Equal("public.customers", window._tablesSelected.Single().schemaAndTableName);
+                Assert.Equal("name", window._fieldsSelected.Single().justFieldName);
+                Assert.Equal("region", window._filtersSelected.Single().justFieldName);
+                Assert.Equal(1, window._filtersSelected.Single().sqlDtlId);
+                using (var db = settings.Reopen())
+                {
+                    Assert.Equal(RegionSql, db.sqlHdr.Single().sqlCode);
+                    Assert.True(db.sqlHdr.Single().manualOverride);
+                    var parameter = db.sqlDtl.Single();
+                    Assert.Equal(1, parameter.SqlDtlId);
+                    Assert.Equal("region", parameter.paramName);
+                    Assert.Equal("E", parameter.paramType);
+                }
+            }
+        }
+
+        [SettingsDatabaseFact]
+        public void TestSqlAsksForAMissingTestValueThenShowsTheRowsOfTheValue()
+        {
+            using (var settings = new SettingsWithFunction(RegionSql))
+            {
+                AddSql window = Open(settings);
+                var testSql = Ui.Field<ToolStripButton>(window, "TSBtestSql");
+
+                Ui.AnswerMessageBox(DialogResult.OK);
+                testSql.PerformClick();
+                Assert.StartsWith("Some test values or constants are missing", Ui.LastMessage);
+                Assert.Empty(Application.OpenForms.OfType<ShowTable>());
+
+                var grid = Ui.Field<DataGridView>(window, "DGVparameters");
+                grid.Rows[0].Cells["testValueDataGridViewTextBoxColumn"].Value = "north";
+                testSql.PerformClick();
+
+                string caption;
+                DataTable rows = ShownTable(out caption);
+                Assert.Equal("SQL Server: SELECT c.name FROM public.customers c WHERE c.region = 'north'", caption);
+                Assert.Equal(new[] { "Ada", "Cleo" }, rows.Rows.Cast<DataRow>().Select(r => r["name"].ToString()).OrderBy(n => n));
+            }
+        }
+
+        [SettingsDatabaseFact]
+        public void ShowDataOfATableFromItsRightClickMenu()
+        {
+            using (var settings = new SettingsWithFunction())
+            {
+                AddSql window = Open(settings);
+                var tree = (TreeView)Ui.Control(window, "TVtablesAndViews");
+                tree.Nodes[0].Expand();
+                Ui.Pump(100);
+                TreeNode orders = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "public.orders");
+                tree.TopNode = orders;
+                Ui.Pump(100);
+                Ui.Call(window, "TVtablesAndViews_MouseUp", tree, new MouseEventArgs(MouseButtons.Right, 1, orders.Bounds.X + 2, orders.Bounds.Y + 2, 0));
+                Ui.Field<ToolStripMenuItem>(window, "tsmiShowData").PerformClick();
+
+                string caption;
+                DataTable rows = ShownTable(out caption);
+                Assert.Equal("SQL Server: public.orders", caption);
+                Assert.Equal(3, rows.Rows.Count);
+            }
+        }
+
+        [SettingsDatabaseFact]
+        public void ResetClearsSelectionsSqlAndParameterRows()
+        {
+            using (var settings = new SettingsWithFunction(RegionSql))
+            {
+                AddSql window = Open(settings);
+                Assert.Single(window._filtersSelected);
+
+                Ui.AnswerMessageBox(DialogResult.Yes);
+                Ui.Field<ToolStripButton>(window, "TSBreset").PerformClick();
+
+                Assert.Empty(window._tablesSelected);
+                Assert.Empty(window._fieldsSelected);
+                Assert.Empty(window._filtersSelected);
+                Assert.False(window.CBmanualSql.Checked);
+                Assert.Equal("SELECT <myField> FROM <myTable> WHERE <myFilterField> = ?1", window.TBmultilineSql.Text);
+                using (var db = settings.Reopen())
+                {
+                    Assert.Empty(db.sqlDtl);
+                    Assert.False(db.sqlHdr.Single().manualOverride);
+                }
+            }
+        }
+
+        [SettingsDatabaseFact]
+        public void TheWarningOpensWhenExcelIsRunning()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string excel = Path.Combine(folder, "EXCEL");
+            File.Copy("/bin/sleep", excel);
+            Process running = Process.Start(excel, "60");
+            try
+            {
+                using (var settings = new SettingsWithFunction())
+                {
+                    Open(settings);
+                    ExcelCloseWarning warning = Application.OpenForms.OfType<ExcelCloseWarning>().Single();
+
+                    ((Button)Ui.Control(warning, "BTclose")).PerformClick();
+                    Assert.Empty(Application.OpenForms.OfType<ExcelCloseWarning>());
+                }
+            }
+            finally
+            {
+                running.Kill();
+                running.WaitForExit();
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
