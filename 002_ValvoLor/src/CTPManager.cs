@@ -31,7 +31,7 @@ namespace ValvoLor
             // effect on it until the add-in reloads.
             if (_excelDb == null)
             {
-                _excelDb = util.getSettingsDatabaseConnection(showDiagBox: true, exdbPath: _sharedDatabase);
+                _excelDb = util.getSettingsDatabaseConnection(writeLog: true, sharedDatabase: _sharedDatabase);
             }
 
             // A closed form is disposed and cannot be shown again, so a fresh viewer is built in

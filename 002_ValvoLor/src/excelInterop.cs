@@ -8,7 +8,6 @@ using System.Diagnostics;
 using System.IO;
 
 using ExcelDna.Integration;
-using ExcelDna.Integration.Rtd;
 
 namespace ValvoLor
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using ExcelDna.Integration;
-using ExcelDna.Integration.Rtd;
 using System.Data;
 using System.ComponentModel;
 

@@ -30,8 +30,8 @@ namespace ExcelDBTools.Tests
         {
             using (var settings = new SettingsWithFunction())
             using (var db = settings.Reopen())
+            using (AddSql window = Builder(settings, db))
             {
-                AddSql window = Builder(settings, db);
                 window._tablesSelected.AddRange(new[] { Table("public.customers"), Table("public.orders") });
                 window._fieldsSelected.Add(new sqlFields { realTableName = "public.customers", justFieldName = "name" });
                 window._whereSelected.Add(new sqlFields { justFieldName = "id" });
@@ -50,8 +50,8 @@ namespace ExcelDBTools.Tests
         {
             using (var settings = new SettingsWithFunction())
             using (var db = settings.Reopen())
+            using (AddSql window = Builder(settings, db))
             {
-                AddSql window = Builder(settings, db);
                 int id = settings.SqlId;
                 db.sqlDtl.Add(new sqlDtl { SqlId = id, SqlDtlId = 1, paramType = "C", dataType = "numeric", value = "5" });
                 db.sqlDtl.Add(new sqlDtl { SqlId = id, SqlDtlId = 2, paramType = "N" });
@@ -79,8 +79,8 @@ namespace ExcelDBTools.Tests
         {
             using (var settings = new SettingsWithFunction())
             using (var db = settings.Reopen())
+            using (AddSql window = Builder(settings, db))
             {
-                AddSql window = Builder(settings, db);
                 window._selectedConnection.tableQualifierLeft = "[";
                 window._selectedConnection.tableQualifierRight = "]";
 

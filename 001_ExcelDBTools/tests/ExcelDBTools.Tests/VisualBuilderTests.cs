@@ -160,26 +160,41 @@ namespace ExcelDBTools.Tests
         }
 
         [SettingsDatabaseFact]
-        public void TheWarningOpensWhenExcelIsRunning()
+        public void TheWarningOpensWhenExcelIsRunningAndGoingOnStartsExcel()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string excel = Path.Combine(folder, "EXCEL");
             File.Copy("/bin/sleep", excel);
             Process running = Process.Start(excel, "60");
+            string path = Environment.GetEnvironmentVariable("PATH");
             try
             {
                 using (var settings = new SettingsWithFunction())
                 {
                     Open(settings);
                     ExcelCloseWarning warning = Application.OpenForms.OfType<ExcelCloseWarning>().Single();
-
                     ((Button)Ui.Control(warning, "BTclose")).PerformClick();
                     Assert.Empty(Application.OpenForms.OfType<ExcelCloseWarning>());
+
+                    // Going on anyway starts Excel: here an EXCEL.EXE on PATH that leaves a mark.
+                    File.WriteAllText(Path.Combine(folder, "EXCEL.EXE"), "#!/bin/sh\ntouch \"$0.started\"\n");
+                    Process.Start("chmod", "+x " + Path.Combine(folder, "EXCEL.EXE")).WaitForExit();
+                    Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+                    Open(settings);
+                    warning = Application.OpenForms.OfType<ExcelCloseWarning>().Single();
+                    ((Button)Ui.Control(warning, "BTcontinue")).PerformClick();
+                    var watch = Stopwatch.StartNew();
+                    while (!File.Exists(Path.Combine(folder, "EXCEL.EXE.started")) && watch.ElapsedMilliseconds < 5000)
+                    {
+                        Ui.Pump(100);
+                    }
+                    Assert.True(File.Exists(Path.Combine(folder, "EXCEL.EXE.started")));
                 }
             }
             finally
             {
+                Environment.SetEnvironmentVariable("PATH", path);
                 running.Kill();
                 running.WaitForExit();
                 Directory.Delete(folder, true);
