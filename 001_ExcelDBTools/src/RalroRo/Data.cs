@@ -56,19 +56,16 @@ namespace RalroRo
         }
 
         /// <summary>
-        /// Wait until the asynchronous call has completed, showing the message meanwhile
+        /// Wait until the asynchronous call has completed, showing the message meanwhile. Every
+        /// caller passes null for the worker.
         /// </summary>
         public static void waitForFinish(ref IAsyncResult result, string message, AddSql.setStatusDelegate setStatus, BackgroundWorker backgroundworker)
         {
-            int progress = 0;
             while (!result.IsCompleted)
             {
                 if (setStatus != null)
                     setStatus(message, false);
-                if (backgroundworker != null)
-                    backgroundworker.ReportProgress(progress % 100);
                 Thread.Sleep(150);
-                progress++;
             }
             if (setStatus != null)
                 setStatus("", true);
