@@ -9,6 +9,15 @@ namespace ExcelDBTools
     static class Program
     {
         /// <summary>
+        /// Mono's System.Data lacks the ODBC provider's metadata resource, so OdbcConnection.GetSchema
+        /// throws; it asks here, and the stand-in embedded in this program (stubs/odbc) answers.
+        /// </summary>
+        static Program()
+        {
+            AppDomain.CurrentDomain.ResourceResolve += (sender, e) => e.Name == "System.Data.Odbc.OdbcMetaData.xml" ? typeof(Program).Assembly : null;
+        }
+
+        /// <summary>
         /// ExcelDBTools.exe SqlId [freeform]: edits one function of the settings database, in the
         /// visual builder or, with freeform, as free-form SQL.
         /// </summary>

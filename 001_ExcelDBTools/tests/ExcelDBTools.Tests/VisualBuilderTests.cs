@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using RalroRo;
+using ValvoLor;
 using Xunit;
 
 namespace ExcelDBTools.Tests
@@ -51,6 +53,41 @@ namespace ExcelDBTools.Tests
 
                 Assert.Equal(new[] { "public.customers" }, Children(tree, "Tables"));
                 Assert.Contains("public.customer_orders", Children(tree, "Views"));
+            }
+        }
+
+        /// <summary>
+        /// Ticks a node of one of the builder's trees as a click on its checkbox does.
+        /// </summary>
+        private static void Tick(AddSql window, string treeName, string parent, string child)
+        {
+            var tree = (TreeView)Ui.Control(window, treeName);
+            TreeNode node = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == parent).Nodes.Cast<TreeNode>().Single(n => n.Text == child);
+            node.Checked = true;
+            Ui.Call(window, treeName + "_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+        }
+
+        [SettingsDatabaseFact]
+        public void TickingATableListsItsColumnsAndTickingAValueAndAFilterWritesTheSqlAndItsParameterRow()
+        {
+            using (var settings = new SettingsWithFunction())
+            {
+                AddSql window = Open(settings);
+                Tick(window, "TVtablesAndViews", "Tables", "public.customers");
+                Assert.Equal(new[] { "id", "name", "region" }, Children((TreeView)Ui.Control(window, "TVresultColumns"), "public.customers"));
+                Assert.Equal(new[] { "id", "name", "region" }, Children((TreeView)Ui.Control(window, "TVfilters"), "public.customers"));
+
+                Tick(window, "TVresultColumns", "public.customers", "name");
+                Tick(window, "TVfilters", "public.customers", "id");
+
+                Assert.Matches(@"^SELECT +public\.customers\.name +FROM public\.customers WHERE +public\.customers\.id = \?1$", window.TBmultilineSql.Text);
+                using (var db = settings.Reopen())
+                {
+                    sqlDtl parameter = db.sqlDtl.Single();
+                    Assert.Equal("id", parameter.paramName);
+                    Assert.Equal("integer", parameter.sqlDBDataType);
+                    Assert.Equal(Data.getDataType("integer"), parameter.dataType);
+                }
             }
         }
 
