@@ -460,6 +460,7 @@ namespace ExcelDBTools
                     s.paramDescr = filterFields.justFieldName;
 
                     //get the data type of this field and determine what it should be.
+                    playwarningmessage = false;
                     foreach (DataTable d in _fieldsAll.Where(p => p.TableName != "ERROR"))
                     {
                         foreach (DataRow dr in d.Rows)
@@ -507,11 +508,11 @@ namespace ExcelDBTools
                                     s.dataType = Data.getDataType(s.sqlDBDataType);
                                     s.paramType = "E";
                                     // Setting the flag ends the outer table loop after the first
-                                    // match.
+                                    // match; it is reset before each filter's lookup.
                                     playwarningmessage = true;
 
                                     //some defaults
-                                    if (s.paramName == "SETID" && string.IsNullOrEmpty(s.paramType))
+                                    if (s.paramName == "SETID")
                                     {
                                         s.paramType = "C";
                                         s.value = "SHARE"; //some defaults
@@ -817,9 +818,10 @@ namespace ExcelDBTools
         }
 
         /// <summary>
-        /// Builds the result-column tree and the filter tree from _fieldsAll. The n-th non-error
-        /// DataTable is labelled with _tablesSelected[n], so both lists must hold the same tables
-        /// in the same order. An extra DataTable would index past the end of _tablesSelected.
+        /// Builds the result-column tree and the filter tree from _fieldsAll. Each non-error
+        /// DataTable is labelled with the _tablesSelected entry of its own TableName, whatever the
+        /// order of the two lists and whether a table failed to load, so every DataTable needs its
+        /// table in _tablesSelected.
         /// </summary>
         private void populateFieldsAndFilters()
         {
@@ -829,8 +831,9 @@ namespace ExcelDBTools
             //Add fields from each table selected
             foreach (DataTable d in _fieldsAll.Where(p => p.TableName != "ERROR"))
             {
+                int tableIndex = _tablesSelected.FindIndex(p => p.schemaAndTableName == d.TableName);
                 TreeNode tableNode = new TreeNode();
-                tableNode.Text = _tablesSelected[tableNumber].schemaAndTableName;
+                tableNode.Text = _tablesSelected[tableIndex].schemaAndTableName;
                 TVresultColumns.Nodes.Add(tableNode);
                 HideCheckBox(TVresultColumns, tableNode);
                 foreach (DataRow dr in d.Rows)
@@ -862,13 +865,14 @@ namespace ExcelDBTools
             foreach (DataTable d in _fieldsAll.Where(p => p.TableName != "ERROR"))
             {
                 List<string> CUIF_T = new List<string>(), CIF_T = new List<string>(), CF_T = new List<string>();
+                int tableIndex = _tablesSelected.FindIndex(p => p.schemaAndTableName == d.TableName);
                 TreeNode tableNode = new TreeNode();
-                tableNode.Text = _tablesSelected[tableNumber].schemaAndTableName;
+                tableNode.Text = _tablesSelected[tableIndex].schemaAndTableName;
                 tableNode.Tag = "Table";
 
                 // completeFieldList is rebuilt here and ends up holding the table's unique key
                 // fields.
-                _tablesSelected[tableNumber].completeFieldList.Clear();
+                _tablesSelected[tableIndex].completeFieldList.Clear();
 
                 TVfilters.Nodes.Add(tableNode);
                 HideCheckBox(TVfilters, tableNode);
@@ -878,13 +882,13 @@ namespace ExcelDBTools
                     TreeNode node = new TreeNode();
                     node.Text = dr["column_name"].ToString();
                     if (
-                        _filtersSelected.Any(p => p.justFieldName.ToUpper().Trim() == node.Text.ToUpper().Trim() && p.realTableName == _tablesSelected[tableNumber].schemaAndTableName))
+                        _filtersSelected.Any(p => p.justFieldName.ToUpper().Trim() == node.Text.ToUpper().Trim() && p.realTableName == _tablesSelected[tableIndex].schemaAndTableName))
                     {
                         node.Checked = true;
                         node.ForeColor = Color.Red;
                     }
                     else if (
-                        _whereSelected.Any(p => p.justFieldName.ToUpper().Trim() == node.Text.ToUpper().Trim() && p.realTableName == _tablesSelected[tableNumber].schemaAndTableName))
+                        _whereSelected.Any(p => p.justFieldName.ToUpper().Trim() == node.Text.ToUpper().Trim() && p.realTableName == _tablesSelected[tableIndex].schemaAndTableName))
                     {
                         node.Checked = true;
                         node.ForeColor = Color.Red;
@@ -899,7 +903,7 @@ namespace ExcelDBTools
                         if (dr["IsUnique"].ToString() == "True")
                         {
                             node.BackColor = Color.PowderBlue;//#B0E0E6 (Powder Blue) 
-                            _tablesSelected[tableNumber].completeFieldList.Add(node.Text);
+                            _tablesSelected[tableIndex].completeFieldList.Add(node.Text);
                             CUIF_T.Add(node.Text);
                         }
                         else
@@ -2128,6 +2132,7 @@ namespace ExcelDBTools
                 if (checkIfExcelIsRunning())
                 {
                     showWarningThatExcelIsRunning();
+                    Cursor = Cursors.Default;
                     return;
                 }
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace RalroRo
@@ -9,10 +10,12 @@ namespace RalroRo
     class MMDerros
     {
         /// <summary>
-        /// Each call with a message starts a block with a timestamped banner. Exception text and
-        /// stack frame method, file and line are appended only when an exception is given, and only
-        /// then does the timer start.
+        /// Each call with a message or an exception starts a block with a timestamped banner,
+        /// followed by the message if there is one. Exception text and stack frame method, file and line are appended only when an
+        /// exception is given, and only then does the timer start. Calls from several threads take
+        /// turns.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void error_handler(string errormessage, Exception thisException = null, StackTrace thisStackTrace = null, Timer errorTimer = null)
         {
             if (!string.IsNullOrEmpty(errormessage))
@@ -22,10 +25,9 @@ namespace RalroRo
             }
             if (thisException != null)
             {
-                errorlist.Add(thisException.ToString());
                 if (string.IsNullOrEmpty(errormessage))
                 {
-                    errorlist.Add(errormessage);
+                    errorlist.Add(string.Format("*******BEGIN NEW MESSAGE ON {0}******************",DateTime.Now));
                 }
                 errorlist.Add(thisException.ToString());
                 if (thisStackTrace != null)
@@ -57,6 +59,7 @@ namespace RalroRo
         /// <summary>
         /// Clears every logged line and stops the timer, if one is given.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void clear_errors(Timer errorTimer = null)
         {
             errorlist.Clear();
@@ -67,8 +70,8 @@ namespace RalroRo
         }
 
         /// <summary>
-        /// This is a shared static list with no locking, written from background reads as well as
-        /// the UI.
+        /// This is a shared static list, written from background reads as well as the UI through
+        /// error_handler and clear_errors, which lock the class.
         /// </summary>
         public static List<string> errorlist = new List<string>();
     }

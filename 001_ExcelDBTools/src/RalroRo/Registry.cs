@@ -60,9 +60,8 @@ namespace RalroRo
                         {
                             result = true;
 
-                            // No separator is inserted between key.Name and the subkey name, so
-                            // the stored path reads "...\ClassesMicrosoft.ACE.OLEDB...".
-                            ExcelOledbProviderRegistrey = string.Format("{0}{1}", key.Name, str);
+                            // The stored path reads "...\Classes\Microsoft.ACE.OLEDB...".
+                            ExcelOledbProviderRegistrey = string.Format("{0}\\{1}", key.Name, str);
                             isExcelOledbProviderInstalled = true;
 
                             MMDerros.error_handler(ExcelOledbProviderRegistrey);
@@ -103,6 +102,7 @@ namespace RalroRo
                 if (regkey != null)
                 {
                     regkey.SetValue(inregkey, invalue);
+                    regkey.Close();
                 }
                 else
                 {
@@ -132,6 +132,7 @@ namespace RalroRo
                 if (regkey != null)
                 {
                     regkey.DeleteValue(inregkey);
+                    regkey.Close();
                 }
                 else
                 {
@@ -254,6 +255,7 @@ namespace RalroRo
                 {
                     returnv = none_val;
                 }
+                searchSubKey.Close();
             }
 
             return returnv;
@@ -320,7 +322,7 @@ namespace RalroRo
                             // The first segment must already be openable, because regkeyparent is
                             // still null then; failures here are logged per segment and the loop
                             // continues.
-                            regkeyparent.CreateSubKey(subdirs[i]);
+                            regkeyparent.CreateSubKey(subdirs[i]).Close();
                             regkeyparent.Close();
                             // Reopened writable after creation so the next segment and the final
                             // SetValue can write through it.
@@ -328,6 +330,7 @@ namespace RalroRo
                         }
                         else
                         {
+                            regkeyparent?.Close();
                             regkeyparent = regkey;
                         }
                     }
@@ -347,6 +350,7 @@ namespace RalroRo
                 {
                     regkeyparent.SetValue(inregkey, invalue);
                 }
+                regkeyparent.Close();
             }
             catch (Exception ex)
             {

@@ -46,15 +46,16 @@ namespace RalroRo
          {
             // A failed ping stops the lookup before a connection attempt that could take a long
             // time to time out. Hosts that block ICMP fail here even if SQL Server can be reached.
-            if (pingTest(dataconnection.server) != IPStatus.Success)
+            // Only the host is pinged, without an instance name or port.
+            if (pingTest(dataconnection.server.Split('\\', ',')[0]) != IPStatus.Success)
             {
                MMDerros.error_handler("Unable to ping server: " + dataconnection.server, null, null, null);
                return null;
             }
-            SqlConnection conn = getSsConnection(dataconnection);
+            using SqlConnection conn = getSsConnection(dataconnection);
             conn.Open();
-            // dbid above 6 skips the first six database ids, which include the system databases.
-            using (SqlDataAdapter da = new SqlDataAdapter("SELECT [name] FROM master.dbo.sysdatabases WHERE dbid > 6", conn))
+            // dbid above 4 skips master, tempdb, model and msdb, the system databases.
+            using (SqlDataAdapter da = new SqlDataAdapter("SELECT [name] FROM master.dbo.sysdatabases WHERE dbid > 4", conn))
             {
                da.Fill(dt);
                return dt;
@@ -73,7 +74,7 @@ namespace RalroRo
       /// </summary>
       public static IPStatus pingTest(string servername)
       {
-         Ping pingSender = new Ping();
+         using Ping pingSender = new Ping();
          PingOptions options = new PingOptions();
          options.DontFragment = true;
          const string data = "aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa";

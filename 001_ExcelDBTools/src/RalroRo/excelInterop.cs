@@ -154,14 +154,14 @@ namespace RalroRo
                                 W2tiRestrictions[1],
                                 null
                             };
-                            // Three schema reads share the same restriction: generic Columns for
-                            // the result rows, Indexes for uniqueness, and the OLE DB Columns
-                            // table for size and flag details.
+                            // Three schema reads restrict the same table: generic Columns for the
+                            // result rows, Indexes (whose table name is its fifth restriction) for
+                            // uniqueness, and the OLE DB Columns table for size and flag details.
                             RowReturn = olcselectworkbook.GetSchema(OleObjectToGet, x2dRestrictions);
                             //Retrieve and concatenate PRIMARY KEY and INDEXES
                             DataTable indexTableDetails = new DataTable();
                             OleObjectToGet = "Indexes";
-                            indexTableDetails = olcselectworkbook.GetSchema(OleObjectToGet, x2dRestrictions);
+                            indexTableDetails = olcselectworkbook.GetSchema(OleObjectToGet, new string[] { null, null, null, null, W2tiRestrictions[1] });
 
                             DataTable columnsTableDetails = new DataTable();
                             columnsTableDetails = olcselectworkbook.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] {
@@ -398,9 +398,9 @@ namespace RalroRo
             string rtnConnectionString = null;
 
             fileNameToUse = excelFilename;
-            // The extension match is case-sensitive. ".XLS" or any other extension yields an empty
-            // connection string, and opening that connection will throw.
-            switch (Path.GetExtension(fileNameToUse))
+            // The extension match ignores case. Any other extension yields an empty connection
+            // string, and opening that connection will throw.
+            switch (Path.GetExtension(fileNameToUse).ToLower())
             {
                 case ".xls":
                     //file to excel 2003
@@ -409,15 +409,15 @@ namespace RalroRo
                     {
                         // The .xls template uses "Yes" while the .xlsx template uses "YES". Each
                         // Replace must match its own template's casing, or the header flag is left
-                        // unchanged.
-                        rtnConnectionString = rtnConnectionString.Replace("Yes", "No");
+                        // unchanged; the path in the string is not touched.
+                        rtnConnectionString = rtnConnectionString.Replace("HDR=Yes", "HDR=No");
                     }
                     break;
                 case ".xlsx":
                     rtnConnectionString = excelOLEDBConnectionString2007.Replace("XLS", fileNameToUse);
                     if (!headerHasTitles)
                     {
-                        rtnConnectionString = rtnConnectionString.Replace("YES", "NO");
+                        rtnConnectionString = rtnConnectionString.Replace("HDR=YES", "HDR=NO");
                     }
                     break;
                 default:
@@ -443,21 +443,21 @@ namespace RalroRo
 
 
             fileNameToUse = excelFilename;
-            switch (Path.GetExtension(fileNameToUse))
+            switch (Path.GetExtension(fileNameToUse).ToLower())
             {
                 case (".xls"):
                     //file to excel 2003
                     rtnConnectionString = excelOLEDBConnectionString.Replace("XLS", fileNameToUse);
                     if (!headerHasTitles)
                     {
-                        rtnConnectionString = rtnConnectionString.Replace("Yes", "No");
+                        rtnConnectionString = rtnConnectionString.Replace("HDR=Yes", "HDR=No");
                     }
                     break;
                 case (".xlsx"):
                     rtnConnectionString = excelOLEDBConnectionString2007.Replace("XLS",fileNameToUse);
                     if (!headerHasTitles)
                     {
-                        rtnConnectionString = rtnConnectionString.Replace("YES", "NO");
+                        rtnConnectionString = rtnConnectionString.Replace("HDR=YES", "HDR=NO");
                     }
                     break;
                 default:
@@ -499,13 +499,13 @@ namespace RalroRo
                     foreach (DataTable tbl in ds.Tables)
                     {
                         //create table
-                        string CreateSQLWorksheet = "CREATE TABLE " + tbl.TableName.Trim() + "_Association (";
+                        string CreateSQLWorksheet = "CREATE TABLE [" + tbl.TableName.Trim() + "_Association] (";
                         foreach (DataColumn col in tbl.Columns)
                         {
                             // The comma is placed by ordinal, so the column list follows the
                             // table's column order.
                             if (col.Ordinal > 0) CreateSQLWorksheet = CreateSQLWorksheet + ",";
-                            CreateSQLWorksheet = CreateSQLWorksheet + col.ColumnName;
+                            CreateSQLWorksheet = CreateSQLWorksheet + "[" + col.ColumnName + "]";
                             // Strings map to memo, and the listed numeric types map to Double.
                             // Every other type, including dates, is declared as "string".
                             switch (col.DataType.Name)
@@ -528,10 +528,10 @@ namespace RalroRo
                             ExcelCommand.ExecuteNonQuery();
 
                             //now insert the data
-                            string InsertSQLWorksheet = "INSERT INTO " + tbl.TableName.Trim() + "_Association VALUES(";
+                            string InsertSQLWorksheet = "INSERT INTO [" + tbl.TableName.Trim() + "_Association] VALUES(";
                             foreach (DataRow row in tbl.Rows)
                             {
-                                InsertSQLWorksheet = "INSERT INTO " + tbl.TableName.Trim() + "_Association VALUES(";
+                                InsertSQLWorksheet = "INSERT INTO [" + tbl.TableName.Trim() + "_Association] VALUES(";
                                 for (int i = 0; i < tbl.Columns.Count; i++)
                                 {
                                     if (i > 0) InsertSQLWorksheet = InsertSQLWorksheet + ",";
@@ -551,9 +551,9 @@ namespace RalroRo
             catch (Exception ex)
             {
                 MMDerros.error_handler(ex.Message, ex, new System.Diagnostics.StackTrace(true));
+                returnval = false;
             }
-            // The return value is true even after an error, since the catch only logs. Callers
-            // must check the error log.
+            // The return value is false after an error, which the catch also logs.
             return returnval;
         }
 

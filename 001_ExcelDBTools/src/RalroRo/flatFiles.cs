@@ -25,9 +25,8 @@ namespace RalroRo
                     while (!sr.EndOfStream)
                     {
                         rline = sr.ReadLine();
-                        // Trim is called on textqualifier, so a null qualifier throws here. A
-                        // blank qualifier falls back to a plain split.
-                        if (!string.IsNullOrEmpty(textqualifier.Trim()))
+                        // A null or blank qualifier falls back to a plain split.
+                        if (!string.IsNullOrEmpty(textqualifier?.Trim()))
                         {
                             array = util.mySplit(rline, delimiter, textqualifier, true);
                         }
@@ -131,14 +130,15 @@ namespace RalroRo
                         {
                             for (int colnum = dt.Columns.Count; colnum < array.Count(); colnum++)
                             {
-                                if (dataConnection.doesFirstRowContainTitles.Value)
+                                if (dataConnection.doesFirstRowContainTitles.Value && Rct == 1 && !dt.Columns.Contains(array[colnum]))
                                 {
                                     dt.Columns.Add(array[colnum]);
                                 }
                                 else
                                 {
-                                    // Without titles, columns are numbered from 1, for example
-                                    // "1", "2", "3".
+                                    // Without titles, for a repeated title and for the extra
+                                    // fields of a later, wider line, columns are numbered from 1,
+                                    // for example "1", "2", "3".
                                     dt.Columns.Add((colnum + 1).ToString().Trim());
                                 }
                             }
@@ -156,9 +156,9 @@ namespace RalroRo
                             dt.Rows.Add(array);
                         }
 
-                        // A limit of 0 reads the whole file. A limit of N stops after N+1 lines,
-                        // for example 11 lines when N is 10.
-                        if ((numberOfRecords != 0 & Rct > numberOfRecords))
+                        // A limit of 0 reads the whole file. A limit of N stops after N records,
+                        // with or without a title line.
+                        if ((numberOfRecords != 0 & MaxNumberOfRowsRead >= numberOfRecords))
                         {
                             break;
                         }

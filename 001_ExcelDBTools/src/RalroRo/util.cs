@@ -119,10 +119,9 @@ internal class util
             {
                 if (File.Exists(new_db) & forceDBOverwrite)
                 {
-                    // The backup name uses hour, minute and millisecond only, for example 9:05:042
-                    // gives "SeltevanExcelDB9542"; repeats across days can collide and make
-                    // File.Move throw.
-                    var bk = Path.Combine(dirUSer, "SeltevanExcelDB" + Convert.ToString(System.DateTime.Now.Hour) + Convert.ToString(System.DateTime.Now.Minute) + Convert.ToString(System.DateTime.Now.Millisecond));
+                    // The backup name carries the date and time to the millisecond, for example
+                    // "SeltevanExcelDB20260314090500042", so an earlier backup is never in the way.
+                    var bk = Path.Combine(dirUSer, "SeltevanExcelDB" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff"));
                     File.Move(new_db, bk);
                 }
 
@@ -156,6 +155,7 @@ internal class util
             mdbVersionRemote = db_entities.dbVersion.FirstOrDefault();
 
             long mdbVersionLocal = db1_local_entities.dbVersion.FirstOrDefault().version;
+            db1_local_entities.Dispose();
 
             long rVersion = mdbVersionRemote.version;
 
@@ -204,23 +204,22 @@ internal class util
     }
 
     /// <summary>
-    /// Probes HKCU Office keys and maps them to release names. The second check repeats 14.0 rather
-    /// than a newer version, and the default " " is never empty, so the first existing-key test
-    /// always passes.
+    /// Probes HKCU Office keys, newest first, and maps the first one that names Excel to its
+    /// release; "" when none does.
     /// </summary>
     public static string whichOffice()
     {
-        string officeversion = registry.read_any_registry_value(@"Software\Microsoft\Office\14.0\Excel\", "ExcelName", " ");
+        string officeversion = registry.read_any_registry_value(@"Software\Microsoft\Office\15.0\Excel\", "ExcelName", "");
         if (string.IsNullOrEmpty(officeversion))
         {
-            officeversion = registry.read_any_registry_value(@"Software\Microsoft\Office\14.0\Excel\", "ExcelName", " ");
+            officeversion = registry.read_any_registry_value(@"Software\Microsoft\Office\14.0\Excel\", "ExcelName", "");
 
             if (string.IsNullOrEmpty(officeversion))
             {
-                officeversion = registry.read_any_registry_value(@"Software\Microsoft\Office\12.0\Excel\", "ExcelName", " ");
+                officeversion = registry.read_any_registry_value(@"Software\Microsoft\Office\12.0\Excel\", "ExcelName", "");
                 if (string.IsNullOrEmpty(officeversion))
                 {
-                    officeversion = registry.read_any_registry_value(@"Software\Microsoft\Office\11.0\Excel\", "ExcelName", " ");
+                    officeversion = registry.read_any_registry_value(@"Software\Microsoft\Office\11.0\Excel\", "ExcelName", "");
 
                     if (string.IsNullOrEmpty(officeversion))
                     {
@@ -257,22 +256,22 @@ internal class util
         int startIndex = 0;
         ArrayList elements = new ArrayList();
 
-        // The last character is never tested, and startIndex advances by one, so delimiters longer
-        // than one character leave their tail on the next element.
-        for (int i = 0; i < expression.Length - 1; i++)
+        // Every character is tested, and the next element starts after the whole delimiter. Near
+        // the end the comparison takes only the characters left, so it cannot run past the end.
+        for (int i = 0; i < expression.Length; i++)
         {
-            // Substring throws when the qualifier or delimiter runs past the end of the string.
-            if (qualifier != null && string.Compare(expression.Substring(i, qualifier.Length), qualifier, ignoreCase) == 0)
+            if (qualifier != null && string.Compare(expression, i, qualifier, 0, qualifier.Length, ignoreCase) == 0)
             {
                 inQualifier = !inQualifier;
             }
-            else if (!inQualifier && delimiter != null && string.Compare(expression.Substring(i, delimiter.Length), delimiter, ignoreCase) == 0)
+            else if (!inQualifier && delimiter != null && string.Compare(expression, i, delimiter, 0, delimiter.Length, ignoreCase) == 0)
             {
                 elements.Add(expression.Substring(startIndex, i - startIndex));
-                startIndex = i + 1;
+                startIndex = i + delimiter.Length;
             }
         }
 
+        // A trailing delimiter ends the last element; no empty element follows it.
         if (startIndex < expression.Length)
         {
             elements.Add(expression.Substring(startIndex, expression.Length - startIndex));

@@ -8,11 +8,11 @@ namespace ExcelDBTools.Tests
 {
     public class FlatFileTests
     {
-        private static DataTable Load(string text)
+        private static DataTable Load(string text, string qualifier = "")
         {
             string file = Path.GetTempFileName();
             File.WriteAllText(file, text);
-            var connection = new dataConnections { connectionType = "F", fileName = file, delimiter = "[,]", textQualifier = "", doesFirstRowContainTitles = true };
+            var connection = new dataConnections { connectionType = "F", fileName = file, delimiter = "[,]", textQualifier = qualifier, doesFirstRowContainTitles = true };
             DataTable table = null;
             Data.getDataBackground(ref table, connection, 0, false, null, null);
             File.Delete(file);
@@ -26,6 +26,16 @@ namespace ExcelDBTools.Tests
 
             Assert.Equal(new[] { "id", "name" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new[] { "Ada", "Brian" }, table.Rows.Cast<DataRow>().Select(r => r["name"].ToString()));
+        }
+
+        [Fact]
+        public void NoQualifierARepeatedTitleAndAWiderRowStillLoad()
+        {
+            DataTable table = Load("id,name,name\n1,Ada,Lovelace\n2,Brian,Kernighan,extra\n", null);
+
+            Assert.Equal(new[] { "id", "name", "3", "4" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new[] { "Lovelace", "Kernighan" }, table.Rows.Cast<DataRow>().Select(r => r["3"].ToString()));
+            Assert.Equal("extra", table.Rows[1]["4"]);
         }
 
         [Fact]

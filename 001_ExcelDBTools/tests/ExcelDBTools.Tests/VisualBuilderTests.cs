@@ -127,6 +127,46 @@ namespace ExcelDBTools.Tests
         }
 
         [SettingsDatabaseFact]
+        public void EachFilterOfHandWrittenSqlIsTypedFromItsOwnTable()
+        {
+            using (var settings = new SettingsWithFunction())
+            {
+                AddSql window = Open(settings);
+                var editor = new ModifySqlManually(window);
+                editor.Show();
+                Ui.Control(editor, "TBsql").Text =
+                    "SELECT c.name FROM public.customers c, public.orders o WHERE c.id = o.customer_id AND c.region = ?1 AND o.total > ?2";
+                ((Button)Ui.Control(editor, "BTsave")).PerformClick();
+
+                using (var db = settings.Reopen())
+                {
+                    Assert.Equal(new[] { "text", "numeric" }, db.sqlDtl.OrderBy(p => p.SqlDtlId).Select(p => p.sqlDBDataType));
+                }
+            }
+        }
+
+        [SettingsDatabaseFact]
+        public void TablesNamedInAnotherOrderThanTheyWereLoadedKeepTheirOwnColumns()
+        {
+            using (var settings = new SettingsWithFunction())
+            {
+                AddSql window = Open(settings);
+                foreach (string sql in new[] { "SELECT o.total FROM public.orders o WHERE o.id = ?1",
+                                               "SELECT c.name FROM public.customers c, public.orders o WHERE c.region = ?1" })
+                {
+                    var editor = new ModifySqlManually(window);
+                    editor.Show();
+                    Ui.Control(editor, "TBsql").Text = sql;
+                    ((Button)Ui.Control(editor, "BTsave")).PerformClick();
+                }
+
+                var filters = (TreeView)Ui.Control(window, "TVfilters");
+                Assert.Equal(new[] { "id", "name", "region" }, Children(filters, "public.customers"));
+                Assert.Equal(new[] { "id", "customer_id", "total", "ordered_on" }, Children(filters, "public.orders"));
+            }
+        }
+
+        [SettingsDatabaseFact]
         public void TestSqlAsksForAMissingTestValueThenShowsTheRowsOfTheValue()
         {
             using (var settings = new SettingsWithFunction(RegionSql))

@@ -24,15 +24,19 @@ namespace ExcelDBTools.classes
             t.Accept(visitor);
 
             SelectStatement q = visitor.SelectStatements.FirstOrDefault();
-            QuerySpecification qs1 = q.QueryExpression as QuerySpecification;
+            QuerySpecification qs1 = q?.QueryExpression as QuerySpecification;
+            if (qs1?.FromClause == null)
+            {
+                return;
+            }
 
             var x1 = qs1.FromClause.TableReferences.FirstOrDefault();
 
 
             foreach (var item in qs1.FromClause.TableReferences)
             {
-                // This cast assumes every FROM item is a join.
-                var x2 = ((QualifiedJoin)item).FirstTableReference;
+                // A plain table in the FROM list is no join and gives null here.
+                var x2 = (item as QualifiedJoin)?.FirstTableReference;
             }
 
 
@@ -41,9 +45,9 @@ namespace ExcelDBTools.classes
 
         /// <summary>
         /// Returns the tables named in the FROM clause of the first SELECT, in the order they
-        /// appear in the text. Any parse error gives an empty list. Only a plain query
-        /// specification is read, so a UNION at the top is not handled. Derived tables, table
-        /// functions and other non-named references are passed over.
+        /// appear in the text. Any parse error gives an empty list, and so does a query with no
+        /// SELECT, no FROM clause or a UNION at the top, as only a plain query specification is
+        /// read. Derived tables, table functions and other non-named references are passed over.
         /// </summary>
         public static List<RalroRo.sqlTables>GetTableNamesFromQueryString(String query, TSql120Parser parser)
         {
@@ -65,15 +69,19 @@ namespace ExcelDBTools.classes
                 t.Accept(visitor);
 
                 SelectStatement q = visitor.SelectStatements.FirstOrDefault();
-                QuerySpecification qs1 = q.QueryExpression as QuerySpecification;
+                QuerySpecification qs1 = q?.QueryExpression as QuerySpecification;
+                if (qs1?.FromClause == null)
+                {
+                    return result;
+                }
 
                 // A FROM list such as "a, b" gives separate top-level references, while "a JOIN b"
-                // gives one QualifiedJoin that holds both sides.
+                // (or "a CROSS JOIN b", "a CROSS APPLY b") gives one join that holds both sides.
                 foreach (dynamic item in qs1.FromClause.TableReferences)
                 {
-                    if (item is QualifiedJoin)
+                    if (item is JoinTableReference)
                     {
-                        processQualifiedJoin(item as QualifiedJoin, result);
+                        processQualifiedJoin(item as JoinTableReference, result);
                     }
                     else if (item is NamedTableReference)
                     {
@@ -101,11 +109,11 @@ namespace ExcelDBTools.classes
         /// tree nests to the left, so the tables come out as a, b, c. A side that is neither a join
         /// nor a named table is skipped.
         /// </summary>
-        private static void processQualifiedJoin(QualifiedJoin qualifiedJoin, List<RalroRo.sqlTables> result)
+        private static void processQualifiedJoin(JoinTableReference qualifiedJoin, List<RalroRo.sqlTables> result)
         {
-            if (qualifiedJoin.FirstTableReference is QualifiedJoin)
+            if (qualifiedJoin.FirstTableReference is JoinTableReference)
             {
-                var v = qualifiedJoin.FirstTableReference as QualifiedJoin;
+                var v = qualifiedJoin.FirstTableReference as JoinTableReference;
                 processQualifiedJoin(v, result);
             }
             else if (qualifiedJoin.FirstTableReference is NamedTableReference)
@@ -126,9 +134,9 @@ namespace ExcelDBTools.classes
                 }
             }
 
-            if (qualifiedJoin.SecondTableReference is QualifiedJoin)
+            if (qualifiedJoin.SecondTableReference is JoinTableReference)
             {
-                var v = qualifiedJoin.SecondTableReference as QualifiedJoin;
+                var v = qualifiedJoin.SecondTableReference as JoinTableReference;
                 processQualifiedJoin(v, result);
             }
             else if (qualifiedJoin.SecondTableReference is NamedTableReference)
@@ -408,17 +416,21 @@ namespace ExcelDBTools.classes
                 }                
                 else if (x is FunctionCall)
                 {
-                    // For a non-variable argument, the argument's inner Expression is walked. The
-                    // processVariableReference call on the next step returns null for it.
+                    // A non-variable argument is walked itself, or inside its parentheses. The
+                    // processVariableReference call on the next step returns null for it, and
+                    // only a numbered variable is added.
                     foreach (dynamic c in x.Parameters)
                     {
                         if (!(c is VariableReference))
                         {
-                            processDynamic(c.Expression, result, tablesSelected, whereSelected);
+                            processDynamic(c is ParenthesisExpression ? c.Expression : c, result, tablesSelected, whereSelected);
                         }
                         
                         rightField = processVariableReference(c as VariableReference, tablesSelected);
-                        result.Add(rightField);
+                        if (rightField != null)
+                        {
+                            result.Add(rightField);
+                        }
                     }
                 }
             }
