@@ -168,7 +168,7 @@ namespace ValvoLor
             {
                 BinaryFormatter bf = new BinaryFormatter();
                 bf.Serialize(stream, inTable);
-                totalByteCount = stream.GetBuffer().Length;
+                totalByteCount = (int)stream.Length;
 
                 using (MemoryStream msC = new MemoryStream())
                 {
@@ -176,7 +176,7 @@ namespace ValvoLor
                     {
                         gs.Write(stream.GetBuffer(), 0, totalByteCount);
                         gs.Close();
-                        return msC.GetBuffer();
+                        return msC.ToArray();
                     }
                 }
             }
@@ -196,7 +196,13 @@ namespace ValvoLor
                 {
                     byte[] buffer = new byte[originalLength];
                     BinaryFormatter bf = new BinaryFormatter();
-                    zs.Read(buffer, 0, buffer.Length);
+                    // One Read may return less than asked for, so it is called until the buffer is
+                    // full or the data ends.
+                    int read = 0, count;
+                    while (read < buffer.Length && (count = zs.Read(buffer, read, buffer.Length - read)) > 0)
+                    {
+                        read += count;
+                    }
                     DataTable result = new DataTable();
                     using (MemoryStream msTable = new MemoryStream(buffer))
                     {
@@ -222,7 +228,7 @@ namespace ValvoLor
                     AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple
                 };
                 bf.Serialize(stream, inputList);
-                totalByteCount = stream.GetBuffer().Length;
+                totalByteCount = (int)stream.Length;
 
                 using (MemoryStream msC = new MemoryStream())
                 {
@@ -230,7 +236,7 @@ namespace ValvoLor
                     {
                         gs.Write(stream.GetBuffer(), 0, totalByteCount);
                         gs.Close();
-                        return msC.GetBuffer();
+                        return msC.ToArray();
                     }
                 }
             }
@@ -251,7 +257,13 @@ namespace ValvoLor
 
                     byte[] buffer = new byte[originalLength];
                     BinaryFormatter bf = new BinaryFormatter();
-                    zs.Read(buffer, 0, buffer.Length);
+                    // One Read may return less than asked for, so it is called until the buffer is
+                    // full or the data ends.
+                    int read = 0, count;
+                    while (read < buffer.Length && (count = zs.Read(buffer, read, buffer.Length - read)) > 0)
+                    {
+                        read += count;
+                    }
                     List<T> result = new List<T>();
                     using (MemoryStream msTable = new MemoryStream(buffer))
                     {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 
@@ -16,8 +17,9 @@ namespace ValvoLor
 
        /// <summary>
        /// Each argument is optional and handled independently; an empty message adds no header
-       /// line.
+       /// line. Calls from several threads take turns.
        /// </summary>
+       [MethodImpl(MethodImplOptions.Synchronized)]
        public static void error_handler(string errormessage, Exception thisException = null, StackTrace thisStackTrace = null, System.Windows.Forms.Timer errorTimer = null)
        {
            if (!string.IsNullOrEmpty(errormessage))
@@ -70,6 +72,7 @@ namespace ValvoLor
        /// <summary>
        /// Stopping the timer together with the clear keeps it from firing on an empty list.
        /// </summary>
+       [MethodImpl(MethodImplOptions.Synchronized)]
        public static void clear_errors(Timer errorTimer = null)
        {
            errorlist.Clear();

@@ -42,6 +42,7 @@ namespace ValvoLor
 				if (RK != null)
 				{
 					RK.SetValue(inregkey, invalue);
+					RK.Close();
 				}
 				else
 				{
@@ -70,6 +71,7 @@ namespace ValvoLor
 				if (RK != null)
 				{
 					RK.DeleteValue(inregkey);
+					RK.Close();
 				}
 				else
 				{
@@ -104,6 +106,7 @@ namespace ValvoLor
 			{
 				resp = none_val;
 			}
+			RK?.Close();
 			return resp;
 		}
 
@@ -126,6 +129,7 @@ namespace ValvoLor
 			{
 				resp = none_val;
 			}
+			RK?.Close();
 			return resp;
 		}
 
@@ -147,6 +151,7 @@ namespace ValvoLor
 			{
 				resp = none_val;
 			}
+			RK?.Close();
 			return resp;
 		}
 
@@ -174,12 +179,13 @@ namespace ValvoLor
 						RK1 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(srtpath, true);
 						if (RK1 == null)
 						{
-							RK2.CreateSubKey(adir[i]);
+							RK2.CreateSubKey(adir[i]).Close();
 							RK2.Close();
 							RK2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(srtpath, true);
 						}
 						else
 						{
+							RK2?.Close();
 							RK2 = RK1;
 						}
 					}
@@ -201,6 +207,7 @@ namespace ValvoLor
 				{
 					RK2.SetValue(inregkey, (object)invalue);
 				}
+				RK2.Close();
 			}
 			catch (Exception ex)
 			{
@@ -358,7 +365,8 @@ namespace ValvoLor
 			vstrTextToBeEncrypted = StripNullCharacters(vstrTextToBeEncrypted);
 			Bytes = System.Text.Encoding.ASCII.GetBytes(vstrTextToBeEncrypted.ToCharArray());
 			intLength = vstrEncryptionKey.Length;
-			// A key of 32 or more characters is cut to its first 32, which gives a 32-byte key.
+			// A key of 32 or more characters is cut to its first 32, and a shorter one is padded to
+			// 32 with "X", which gives a 32-byte key.
 			if (intLength >= 32)
 			{
 				vstrEncryptionKey = vstrEncryptionKey.Substring(0, 32);
@@ -367,7 +375,7 @@ namespace ValvoLor
 			{
 				intLength = vstrEncryptionKey.Length;
 				intRemaining = 32 - intLength;
-				vstrEncryptionKey = vstrEncryptionKey.PadRight(intRemaining, 'X');
+				vstrEncryptionKey = vstrEncryptionKey.PadRight(32, 'X');
 			}
 			bytKey = System.Text.Encoding.ASCII.GetBytes(vstrEncryptionKey.ToCharArray());
 			objRijndaelManaged = new RijndaelManaged();
@@ -413,7 +421,7 @@ namespace ValvoLor
 				{
 					intLength = vstrDecryptionKey.Length;
 					intRemaining = 32 - intLength;
-					vstrDecryptionKey = vstrDecryptionKey.PadRight(intRemaining, 'X');
+					vstrDecryptionKey = vstrDecryptionKey.PadRight(32, 'X');
 				}
 				byteArray = System.Text.Encoding.ASCII.GetBytes(vstrDecryptionKey.ToCharArray());
 				// The buffer is one byte longer than the ciphertext, and the plaintext is never

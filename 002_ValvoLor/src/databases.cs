@@ -151,17 +151,19 @@ namespace ValvoLor
             DataTable resultTable = new DataTable("names");
             try
             {
-                if (pingTest(dataconnection.server) != IPStatus.Success)
+                // Only the host is pinged, without an instance name or port.
+                if (pingTest(dataconnection.server.Split('\\', ',')[0]) != IPStatus.Success)
                 {
                     MMDerros.error_handler("Unable to ping server: " + dataconnection.server, null, null, null);
                     return null;
                 }
-                System.Data.SqlClient.SqlConnection con = getSsConnection(dataconnection);
+                using System.Data.SqlClient.SqlConnection con = getSsConnection(dataconnection);
                 //
                 //Open the ms sql server connection 
                 //
                 con.Open();
-                using (SqlDataAdapter adapter = new SqlDataAdapter("SELECT [name] FROM master.dbo.sysdatabases WHERE dbid > 6", con))
+                // dbid above 4 skips master, tempdb, model and msdb, the system databases.
+                using (SqlDataAdapter adapter = new SqlDataAdapter("SELECT [name] FROM master.dbo.sysdatabases WHERE dbid > 4", con))
                 {
                     adapter.Fill(resultTable);
                     return resultTable;
@@ -175,7 +177,7 @@ namespace ValvoLor
         }
         public static IPStatus pingTest(string servername)
         {
-            Ping pingSender = new Ping();
+            using Ping pingSender = new Ping();
             PingOptions options = new PingOptions();
 
             // Use the default Ttl value which is 128,
@@ -442,7 +444,7 @@ namespace ValvoLor
                                     List<string> newRow = new List<string>();
                                     for (j = 0; j < sqlReader.FieldCount; j++)
                                     {
-                                        if (sqlReader.GetValue(j) != null)
+                                        if (!sqlReader.IsDBNull(j))
                                             newRow.Add(sqlReader.GetValue(j).ToString());
                                         else
                                             newRow.Add("N/A");

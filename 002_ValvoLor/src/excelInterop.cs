@@ -184,7 +184,8 @@ namespace ValvoLor
                             }
 
                             // Only the table restriction is set, so the Columns and Indexes
-                            // schemas are filtered to this one table.
+                            // schemas are filtered to this one table; Indexes takes the table name
+                            // as its fifth restriction.
                             string[] Restrictions = { null, null, restr[1], null };
 
                             d = cn.GetSchema(schemaName, Restrictions);
@@ -192,7 +193,7 @@ namespace ValvoLor
                             //return indexes also for primary and foreign key checking
                             DataTable Indexes = new DataTable();
                             schemaName = "Indexes";
-                            Indexes = cn.GetSchema(schemaName, Restrictions);
+                            Indexes = cn.GetSchema(schemaName, new string[] { null, null, null, null, restr[1] });
 
                             //return schemaTable for max attribute data type checking
                             DataTable schemaTable = new DataTable();                
@@ -455,7 +456,7 @@ namespace ValvoLor
             string connectionToExcelFileString;
 
              connectionToExcelFileString = excelFilename;
-             string ext = Path.GetExtension(connectionToExcelFileString);
+             string ext = Path.GetExtension(connectionToExcelFileString).ToLower();
              switch (ext)
              {
                  case ".xls":
@@ -465,17 +466,17 @@ namespace ValvoLor
                      connectionStringExcelFormatHeader = (xlsConnectionString.Replace("XLS", connectionToExcelFileString));
                      if (!headerHasTitles)
                      {
-                         // HDR is toggled by replacing the word's case-specific spelling. That is
-                         // "Yes" in the xls template and "YES" in the xlsx one, so each branch has
-                         // to match its own template.
-                         connectionStringExcelFormatHeader = connectionStringExcelFormatHeader.Replace("Yes", "No");
+                         // HDR is toggled by replacing its case-specific setting. That is "HDR=Yes"
+                         // in the xls template and "HDR=YES" in the xlsx one, so each branch has to
+                         // match its own template; the path in the string is not touched.
+                         connectionStringExcelFormatHeader = connectionStringExcelFormatHeader.Replace("HDR=Yes", "HDR=No");
                      }
                      break;
                  case ".xlsx":
                      connectionStringExcelFormatHeader = (xlsxConnectionString.Replace("XLS", connectionToExcelFileString));
                      if (!headerHasTitles)
                      {
-                         connectionStringExcelFormatHeader = connectionStringExcelFormatHeader.Replace("YES", "NO");
+                         connectionStringExcelFormatHeader = connectionStringExcelFormatHeader.Replace("HDR=YES", "HDR=NO");
                      }
                      break;
                  default:
@@ -489,8 +490,8 @@ namespace ValvoLor
 
         /// <summary>
         /// Read connection string. IMEX=1 reads mixed-type columns as text. The match on the
-        /// extension is case-sensitive, so ".XLSX" gives an empty string, and opening a connection
-        /// with it fails.
+        /// extension ignores case; any other extension gives an empty string, and opening a
+        /// connection with it fails.
         /// </summary>
         public static string getExcelOledbConString(string excelFilename, bool headerHasTitles=false)
         {
@@ -502,21 +503,21 @@ namespace ValvoLor
             string connectionToExcelFileString;
 
             connectionToExcelFileString = excelFilename;
-            string ext = Path.GetExtension(connectionToExcelFileString);
+            string ext = Path.GetExtension(connectionToExcelFileString).ToLower();
             switch (ext)
             {
                 case ".xls":
                     connectionStringExcelFormatHeader = (xlsConnectionString.Replace("XLS", connectionToExcelFileString));
                     if (!headerHasTitles)
                     {
-                        connectionStringExcelFormatHeader = connectionStringExcelFormatHeader.Replace("Yes", "No");
+                        connectionStringExcelFormatHeader = connectionStringExcelFormatHeader.Replace("HDR=Yes", "HDR=No");
                     }
                     break;
                 case ".xlsx":
                     connectionStringExcelFormatHeader = (xlsxConnectionString.Replace("XLS", connectionToExcelFileString));
                     if (!headerHasTitles)
                     {
-                        connectionStringExcelFormatHeader = connectionStringExcelFormatHeader.Replace("YES", "NO");
+                        connectionStringExcelFormatHeader = connectionStringExcelFormatHeader.Replace("HDR=YES", "HDR=NO");
                     }
                     break;
                 default:
@@ -548,7 +549,7 @@ namespace ValvoLor
         }
         /// <summary>
         /// For each DataTable, creates a sheet named TableName_Association and inserts every row as
-        /// quoted text. success is never set to false, so failures show only in the log.
+        /// quoted text. A failure is logged and returns false.
         /// </summary>
         public static Boolean writeToExcelOleDb(DataSet ds, string excelFileName)
         {
@@ -572,7 +573,7 @@ namespace ValvoLor
 
                         //EXTREMELY IMPORTANT!: EXCEL Data types are not normal, see here for identifying proper excel data type (including string which is "memo"): http://support.microsoft.com/kb/214344
 
-                        string q = "CREATE TABLE " + dtable.TableName.Trim() + "_Association" + " (";
+                        string q = "CREATE TABLE [" + dtable.TableName.Trim() + "_Association]" + " (";
                         foreach (DataColumn dr in dtable.Columns)
                         {
                             // Ordinal 0 is the first column, so commas go in front of every later
@@ -581,7 +582,7 @@ namespace ValvoLor
                             {
                                 q = q + ",";
                             }
-                            q = q + (dr.ColumnName);
+                            q = q + "[" + dr.ColumnName + "]";
 
                             //http://support.microsoft.com/kb/214344
                             switch (dr.DataType.Name)
@@ -611,11 +612,11 @@ namespace ValvoLor
                         {
                             cmd.CommandText = q;
                             cmd.ExecuteNonQuery();
-                            string g = "INSERT INTO " + dtable.TableName.Trim() + "_Association" + " VALUES(";
+                            string g = "INSERT INTO [" + dtable.TableName.Trim() + "_Association]" + " VALUES(";
 
                             foreach (DataRow dr1 in dtable.Rows )
                             {
-                                g = "INSERT INTO " + dtable.TableName.Trim() + "_Association" + " VALUES(";
+                                g = "INSERT INTO [" + dtable.TableName.Trim() + "_Association]" + " VALUES(";
                                 for (int i = 0; i < dtable.Columns.Count; i++)
                                 {
                                     if (i > 0)
@@ -642,6 +643,7 @@ namespace ValvoLor
             catch (Exception e)
             {
                 MMDerros.error_handler(e.Message, e, new System.Diagnostics.StackTrace(true));
+                success = false;
             }
 
             return success;
@@ -662,7 +664,7 @@ namespace ValvoLor
             {
                 string connectionString = getExcelOledbConString(connectionRec.cachedExcelFileName, (bool)connectionRec.doesFirstRowContainTitles);
                 // The connection is opened but not disposed here, so the caller has to close it.
-                // Null means it failed, and errorMessage always comes back empty.
+                // Null means it failed, and errorMessage then says why.
                 OleDbConnection cn = new OleDbConnection(connectionString);
                 cn.Open();
                 return cn;
@@ -672,6 +674,7 @@ namespace ValvoLor
             {
 
                 MMDerros.error_handler(e.Message, e, new System.Diagnostics.StackTrace(true));
+                errorMessage = e.Message;
                 return null;
             }
             

@@ -34,16 +34,16 @@ namespace ValvoLor
 
                 string line = null;
 
-                // The reader is not in a using block, so an exception while splitting leaves the
-                // file open.
-                StreamReader sr = new StreamReader(filename);
+                // The reader is disposed on leaving, so an exception while splitting does not leave
+                // the file open.
+                using StreamReader sr = new StreamReader(filename);
 
                 while (!sr.EndOfStream)
                 {
                     line = sr.ReadLine();
 
 
-                    if (!String.IsNullOrEmpty(textqualifier.Trim()))
+                    if (!String.IsNullOrEmpty(textqualifier?.Trim()))
                     {
 
                         parts = util.mySplit(line, delimiter,textqualifier,true);
@@ -127,8 +127,8 @@ namespace ValvoLor
 
         /// <summary>
         /// Loads a delimited file into a table named "flatfile". A numberOfRecords of 0 means all
-        /// lines. Otherwise reading stops after numberOfRecords+1 lines. Failing the shape check
-        /// returns a one-row ERROR table.
+        /// lines. Otherwise reading stops after numberOfRecords records, with or without a title
+        /// line. Failing the shape check returns a one-row ERROR table.
         /// </summary>
         public static DataTable return_ff_data(dataConnections dataConnection, long numberOfRecords, BackgroundWorker backgroundworker)
         {
@@ -151,7 +151,7 @@ namespace ValvoLor
                 }
 
 
-                StreamReader sr = new StreamReader(dataConnection.fileName);
+                using StreamReader sr = new StreamReader(dataConnection.fileName);
 
                 string line = null;
 
@@ -180,13 +180,13 @@ namespace ValvoLor
                     }
                     ColCount++;
                     // Columns come from the first line and grow when any later line is wider.
-                    // Later headers are taken from that row's values, or numbered 1, 2, ... when
-                    // there are no titles.
+                    // Titles name them; a repeated title, a later line's extra fields and a file
+                    // without titles give numbered names 1, 2, ...
                     if (ColCount == 1 || parts.Count() > ent.Columns.Count)
                     {
                         for (int i = ent.Columns.Count; i < parts.Count(); i++)
                         {
-                            if ((bool)dataConnection.doesFirstRowContainTitles)
+                            if ((bool)dataConnection.doesFirstRowContainTitles && ColCount == 1 && !ent.Columns.Contains(parts[i]))
                             {
                                 ent.Columns.Add(parts[i]);
                             }
@@ -216,7 +216,7 @@ namespace ValvoLor
                     }
                     if (numberOfRecords != 0)
                     {
-                        if (ColCount > numberOfRecords) break;
+                        if (recordcount >= numberOfRecords) break;
                     }
 
                     parts = null;

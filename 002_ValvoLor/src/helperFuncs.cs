@@ -56,7 +56,8 @@ namespace ValvoLor
 						File.Copy(sourceExcelFileName, tempFileName);
 						return tempFileName;
 					}
-					catch { continue; }
+					// Only a name already taken moves on to the next number; any other failure ends the search.
+					catch (IOException) when (File.Exists(tempFileName)) { continue; }
 				}
 			}
 			catch (Exception ex)
@@ -182,17 +183,18 @@ namespace ValvoLor
 			var Indexes = new ArrayList();
 			int index = 0;
 
-			for (int i = 0; i < expression.Length - 1; i++)
+			// Every character is tested, and comparing only the characters left cannot run past the end.
+			for (int i = 0; i < expression.Length; i++)
 			{
-				if (qualifier != null && string.Compare(expression.Substring(i, qualifier.Length), qualifier, ignoreCase) == 0)
+				if (qualifier != null && string.Compare(expression, i, qualifier, 0, qualifier.Length, ignoreCase) == 0)
 				{
 					IsInQualifier = !IsInQualifier;
 
 				}
-				else if (!IsInQualifier && delimiter != null && string.Compare(expression.Substring(i, delimiter.Length), delimiter, ignoreCase) == 0)
+				else if (!IsInQualifier && delimiter != null && string.Compare(expression, i, delimiter, 0, delimiter.Length, ignoreCase) == 0)
 				{
 					Indexes.Add(expression.Substring(index, i - index));
-					index = i + 1;
+					index = i + delimiter.Length;
 				}
 			}
 			if (index < expression.Length)//dont add the last char if the string terminated with a delimiter, 
