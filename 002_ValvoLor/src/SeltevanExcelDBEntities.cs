@@ -31,11 +31,12 @@ namespace ValvoLor
 
         // we need to tell the dbContext how to connect to the server
         public SeltevanExcelDBEntities(string connectionString)
-            : base(new ObjectContext("metadata=res://*/SeltevanExcelDB.csdl|\r\n                                           res://*/SeltevanExcelDB.ssdl|\r\n                                           res://*/SeltevanExcelDB.msl;\r\n                                  provider=System.Data.SqlServerCe.4.0;"), false)
+            : base(new ObjectContext("metadata=res://*/SeltevanExcelDB.csdl|\r\n                                           res://*/SeltevanExcelDB.ssdl|\r\n                                           res://*/SeltevanExcelDB.msl;\r\n                                  provider=System.Data.SqlServerCe.4.0;"), true)
         {
 
-            // The ObjectContext carries the EDMX metadata and the compact provider. The flag false
-            // means the context does not own it. The store connection string is set afterwards.
+            // The ObjectContext carries the EDMX metadata and the compact provider. The flag true
+            // means the context owns it and disposes it. The store connection string is set
+            // afterwards.
             Database.Connection.ConnectionString = connectionString;
         }
 
