@@ -819,9 +819,9 @@ namespace ExcelDBTools
 
         /// <summary>
         /// Builds the result-column tree and the filter tree from _fieldsAll. Each non-error
-        /// DataTable is labelled with the _tablesSelected entry of its own TableName, whatever the
-        /// order of the two lists and whether a table failed to load, so every DataTable needs its
-        /// table in _tablesSelected.
+        /// DataTable is labelled with its own TableName and, in the filter tree, paired with the
+        /// _tablesSelected entry of that name, whatever the order of the two lists and whether a
+        /// table failed to load, so every DataTable needs its table in _tablesSelected.
         /// </summary>
         private void populateFieldsAndFilters()
         {
@@ -831,9 +831,8 @@ namespace ExcelDBTools
             //Add fields from each table selected
             foreach (DataTable d in _fieldsAll.Where(p => p.TableName != "ERROR"))
             {
-                int tableIndex = _tablesSelected.FindIndex(p => p.schemaAndTableName == d.TableName);
                 TreeNode tableNode = new TreeNode();
-                tableNode.Text = _tablesSelected[tableIndex].schemaAndTableName;
+                tableNode.Text = d.TableName;
                 TVresultColumns.Nodes.Add(tableNode);
                 HideCheckBox(TVresultColumns, tableNode);
                 foreach (DataRow dr in d.Rows)
@@ -850,7 +849,6 @@ namespace ExcelDBTools
 
                     node.EnsureVisible();
                 }
-                tableNumber++;
             }
             if (TVresultColumns.Nodes.Count > 0)
             {

@@ -126,17 +126,24 @@ namespace ExcelDBTools.Tests
             }
         }
 
+        /// <summary>
+        /// Saves hand-written SQL through the manual editor, as the user does.
+        /// </summary>
+        private static void SaveByHand(AddSql window, string sql)
+        {
+            var editor = new ModifySqlManually(window);
+            editor.Show();
+            Ui.Control(editor, "TBsql").Text = sql;
+            ((Button)Ui.Control(editor, "BTsave")).PerformClick();
+        }
+
         [SettingsDatabaseFact]
         public void EachFilterOfHandWrittenSqlIsTypedFromItsOwnTable()
         {
             using (var settings = new SettingsWithFunction())
             {
-                AddSql window = Open(settings);
-                var editor = new ModifySqlManually(window);
-                editor.Show();
-                Ui.Control(editor, "TBsql").Text =
-                    "SELECT c.name FROM public.customers c, public.orders o WHERE c.id = o.customer_id AND c.region = ?1 AND o.total > ?2";
-                ((Button)Ui.Control(editor, "BTsave")).PerformClick();
+                SaveByHand(Open(settings),
+                    "SELECT c.name FROM public.customers c, public.orders o WHERE c.id = o.customer_id AND c.region = ?1 AND o.total > ?2");
 
                 using (var db = settings.Reopen())
                 {
@@ -154,10 +161,7 @@ namespace ExcelDBTools.Tests
                 foreach (string sql in new[] { "SELECT o.total FROM public.orders o WHERE o.id = ?1",
                                                "SELECT c.name FROM public.customers c, public.orders o WHERE c.region = ?1" })
                 {
-                    var editor = new ModifySqlManually(window);
-                    editor.Show();
-                    Ui.Control(editor, "TBsql").Text = sql;
-                    ((Button)Ui.Control(editor, "BTsave")).PerformClick();
+                    SaveByHand(window, sql);
                 }
 
                 var filters = (TreeView)Ui.Control(window, "TVfilters");
