@@ -30,7 +30,7 @@ namespace ExcelDBTools
         private readonly static Regex trimmer = new Regex(@"\s\s+");
         private ModifySqlManually _ModifySqlManuallyWindowHandle;
 
-        public int _PGshowwarningtestexcel;
+        public int _showExcelWarning;
         public openedConnectionsSchemas _openedConnectionSchema;
         public int _sqlId;
         public dataConnections _selectedConnection;
@@ -83,14 +83,14 @@ namespace ExcelDBTools
         /// <param name="oCs">Schema of the opened connection</param>
         /// <param name="sqlId">Id of the SQL header</param>
         /// <param name="inDb">Database context</param>
-        /// <param name="donotshowexcelwarning">1 to warn when Excel is running</param>
-        public AddSql(openedConnectionsSchemas oCs, int sqlId, SeltevanExcelDBEntities inDb, int donotshowexcelwarning)
+        /// <param name="showExcelWarning">1 to warn when Excel is running</param>
+        public AddSql(openedConnectionsSchemas oCs, int sqlId, SeltevanExcelDBEntities inDb, int showExcelWarning)
         {
             _openedConnectionSchema = oCs;
             _sqlId = sqlId;
             _db = inDb;
             InitializeComponent();
-            _PGshowwarningtestexcel = donotshowexcelwarning;
+            _showExcelWarning = showExcelWarning;
 
             TVtablesAndViews.NodeMouseClick += TVtablesAndViews_NodeMouseClick;
             TVresultColumns.NodeMouseClick += TVresultColumns_NodeMouseClick;
@@ -145,7 +145,7 @@ namespace ExcelDBTools
         private void AddSql_Load(object sender, EventArgs e)
         {
             toolStripStatusLabel1.Text = "Loading Form....";
-            if (_PGshowwarningtestexcel == 1)
+            if (_showExcelWarning == 1)
             {
                 if (checkIfExcelIsRunning())
                 {
@@ -2125,7 +2125,7 @@ namespace ExcelDBTools
         private void TBexcel_Click(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
-            if (_PGshowwarningtestexcel == 1)
+            if (_showExcelWarning == 1)
             {
                 if (checkIfExcelIsRunning())
                 {
@@ -2241,9 +2241,9 @@ namespace ExcelDBTools
         }
 
         /// <summary>
-        /// Wired to KeyPress, while KeyDown has its own handler above, so both run for a typed key.
+        /// KeyDown has its own handler above, so both run for a typed key.
         /// </summary>
-        private void TBmultilineSql_KeyDown(object sender, KeyPressEventArgs e)
+        private void TBmultilineSql_KeyPress(object sender, KeyPressEventArgs e)
         {
             startManualSqlEditor(false);
         }
@@ -2468,7 +2468,7 @@ namespace ExcelDBTools
             this.TBmultilineSql.DoubleClick += new System.EventHandler(this.TBmultilineSql_DoubleClick);
             this.TBmultilineSql.Enter += new System.EventHandler(this.TBmultilineSql_Enter);
             this.TBmultilineSql.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TBmultilineSql_KeyDown);
-            this.TBmultilineSql.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TBmultilineSql_KeyDown);
+            this.TBmultilineSql.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TBmultilineSql_KeyPress);
             // 
             // LBsqlDescription
             // 
