@@ -196,12 +196,12 @@ namespace ExcelDBTools
                 {
                     // Example: in "a <field1> = ?1", a click inside <field1> gives before=1 and
                     // after=10. The substring " <field1> " is then trimmed.
-                    string wordClickdOn = TBmultilineSql.Text.Substring(before, after - before + 1).Trim() ;
+                    string wordClickedOn = TBmultilineSql.Text.Substring(before, after - before + 1).Trim() ;
                     // Table names are checked first, so a word that is both a table name and a
                     // field name shows only the table menu.
-                    if (_db.sqlTableNames.SingleOrDefault(p => p.SqlId == _sqlid && p.sqlTableName == wordClickdOn) != null)
+                    if (_db.sqlTableNames.SingleOrDefault(p => p.SqlId == _sqlid && p.sqlTableName == wordClickedOn) != null)
                     {// clicked on a stored table name, show menu for this
-                        MenuItem mnuGetTableName = new MenuItem(String.Format("&Select / Update Table Name: {0}", wordClickdOn));
+                        MenuItem mnuGetTableName = new MenuItem(String.Format("&Select / Update Table Name: {0}", wordClickedOn));
                         mnuGetTableName.Click += new EventHandler(GetTableName_Click);
                         ContextMenu mnu = new ContextMenu();
                         mnu.MenuItems.AddRange(new MenuItem[1] { mnuGetTableName });
@@ -209,9 +209,9 @@ namespace ExcelDBTools
                     }
                     else
                     {// is it a field name ? 
-                        if (_db.sqlDtl.SingleOrDefault(p => p.SqlId == _sqlid  && p.paramName == wordClickdOn) != null)
+                        if (_db.sqlDtl.SingleOrDefault(p => p.SqlId == _sqlid  && p.paramName == wordClickedOn) != null)
                         {// clicked on a stored field name, show menu for this
-                            MenuItem mnuGetFieldName = new MenuItem(String.Format("&Select / Update Field: {0}", wordClickdOn));
+                            MenuItem mnuGetFieldName = new MenuItem(String.Format("&Select / Update Field: {0}", wordClickedOn));
                             mnuGetFieldName.Click += new EventHandler(GetFieldName_Click);
                             ContextMenu mnu = new ContextMenu();
                             mnu.MenuItems.AddRange(new MenuItem[1] { mnuGetFieldName });
@@ -232,14 +232,14 @@ namespace ExcelDBTools
             MessageBox.Show("select table");
         }
 
-        private int getIndexOfCharAfter(string p1, int position, string p2)
+        private int getIndexOfCharAfter(string character, int position, string text)
         {
-            return p2.IndexOf(p1, position);
+            return text.IndexOf(character, position);
         }
 
-        private int getIndexOfCharBefore(string p1, int position, string p2)
+        private int getIndexOfCharBefore(string character, int position, string text)
         {
-            return p2.LastIndexOf(p1, position);
+            return text.LastIndexOf(character, position);
         }
 
         private void TBmultilineSql_MouseDown(object sender, MouseEventArgs e)

@@ -1,8 +1,8 @@
 namespace ExcelDBTools {
     
     /// <summary>
-    /// Takes an error message string and returns a string; the shown code defines only this
-    /// signature, not its callers.
+    /// Checks the text entered in an InputBox; returns the error message to show, or "" when the
+    /// text is valid.
     /// </summary>
-    public delegate string InputBoxValidation(string errorMessage);
+    public delegate string InputBoxValidation(string value);
 }
