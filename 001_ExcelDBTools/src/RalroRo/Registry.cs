@@ -32,7 +32,7 @@ namespace RalroRo
 
         public static bool isExcelOledbProviderInstalled = false;
 
-        public static string ExcelOledbProviderRegistrey = "";
+        public static string ExcelOledbProviderRegistry = "";
 
         private static string CNSTOUTLOOKregistryhive = "SOFTWARE\\Microsoft\\Office\\$version\\Outlook\\";
 
@@ -55,16 +55,16 @@ namespace RalroRo
                     {
                         // Contains rather than equality, so versioned names like a ".12.0" suffix
                         // also match; every match is logged and the last one wins for
-                        // ExcelOledbProviderRegistrey.
+                        // ExcelOledbProviderRegistry.
                         if (str.Contains("Microsoft.ACE.OLEDB") || str.Contains("Microsoft.Jet.OLEDB"))
                         {
                             result = true;
 
                             // The stored path reads "...\Classes\Microsoft.ACE.OLEDB...".
-                            ExcelOledbProviderRegistrey = string.Format("{0}\\{1}", key.Name, str);
+                            ExcelOledbProviderRegistry = string.Format("{0}\\{1}", key.Name, str);
                             isExcelOledbProviderInstalled = true;
 
-                            MMDerros.error_handler(ExcelOledbProviderRegistrey);
+                            MMDerros.error_handler(ExcelOledbProviderRegistry);
                         }
                     }
                 }

@@ -327,7 +327,7 @@ namespace RalroRo
             }
         }
 
-        public delegate List<string> returnExcelEworkbooksDelegage(string excelFilename, bool hdrhastitles);
+        public delegate List<string> returnExcelWorkbooksDelegate(string excelFilename, bool hdrhastitles);
 
         public static List<string> returnExcelWorkbooks(string excelFilename, bool hdrHasTitles = false)
         {
@@ -372,7 +372,7 @@ namespace RalroRo
         public static void returnExcelWorkbooksBackground(string excelFilename, ref List<string> workbooks, ExcelDBTools.AddSql.setStatusDelegate setStatus)
         {
 
-            excelInterop.returnExcelEworkbooksDelegage rew = new excelInterop.returnExcelEworkbooksDelegage(returnExcelWorkbooks);
+            excelInterop.returnExcelWorkbooksDelegate rew = new excelInterop.returnExcelWorkbooksDelegate(returnExcelWorkbooks);
             // The read runs on a thread-pool thread while waitForFinish keeps reporting status.
             // EndInvoke then returns the list and rethrows anything thrown inside the call.
             IAsyncResult l = rew.BeginInvoke(excelFilename, false, null, null);

@@ -25,7 +25,7 @@ internal class util
 
     public const string _defaultFilterWithBrackets = "<myFilterField>";
 
-    public const string _defailtTableWithBrackets = "<myTable>";
+    public const string _defaultTableWithBrackets = "<myTable>";
 
     public const string ExcelOledbProviderDownload = " https://www.microsoft.com/en-us/download/details.aspx?id=13255";
 
@@ -60,7 +60,7 @@ internal class util
     /// Opens the settings database, copying the clean template over it when it is missing or
     /// forceDBOverwrite is set. Errors are logged and the result may be null.
     /// </summary>
-    public static SeltevanExcelDBEntities getSettingsDatabaseConnection(bool forceDBOverwrite, bool writeLog, string sharedDatabase, bool usePeopleSoftDefautls)
+    public static SeltevanExcelDBEntities getSettingsDatabaseConnection(bool forceDBOverwrite, bool writeLog, string sharedDatabase, bool usePeopleSoftDefaults)
     {
         string excelDB = "";
 
@@ -73,8 +73,8 @@ internal class util
 
             string new_db = "";
 
-            // The template is chosen by usePeopleSoftDefautls and must sit in the startup folder.
-            string db1 = Path.Combine(Application.StartupPath, usePeopleSoftDefautls ? @"CleanSeltevanExcelDBwithPS.sdf" : @"CleanDB.sdf");
+            // The template is chosen by usePeopleSoftDefaults and must sit in the startup folder.
+            string db1 = Path.Combine(Application.StartupPath, usePeopleSoftDefaults ? @"CleanSeltevanExcelDBwithPS.sdf" : @"CleanDB.sdf");
 
             string dirUSer = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Seltevan,LLC");
 
