@@ -1053,7 +1053,7 @@ namespace ExcelDBTools
                 }
                 if (!tableAlreadyLoaded)
                 {
-                    myDT = (DataTable) Data.getSchema(_selectedConnection);
+                    myDT = Data.getSchema(_selectedConnection);
                     // A failed load returns a DataTable named "ERROR" whose first cell holds the
                     // message. It is reported with code 1 and not kept, so that table simply has
                     // no fields.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
@@ -37,13 +36,13 @@ namespace RalroRo
                         StackFrame sf = thisStackTrace.GetFrame(i);
                         if (sf != null)
                         {
-                            if (sf.GetMethod() != (MethodBase)null)
+                            if (sf.GetMethod() != null)
                             {
                                 errorlist.Add(sf.GetMethod().ToString());
                             }
                             if (sf.GetFileName() != null)
                             {
-                                errorlist.Add(sf.GetFileName().ToString());
+                                errorlist.Add(sf.GetFileName());
                             }
                             errorlist.Add(sf.GetFileLineNumber().ToString());
                         }

@@ -36,7 +36,7 @@ namespace RalroRo
          // EndInvoke is still called after the handle is closed, so the result, or the delegate's
          // exception, comes back to the caller.
          r.AsyncWaitHandle.Close();
-         return gsd.EndInvoke(r); ;
+         return gsd.EndInvoke(r);
       }
 
       public static DataTable getSqlServerDatabaseNames(dataConnections dataconnection)

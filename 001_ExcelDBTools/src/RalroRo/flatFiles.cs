@@ -163,7 +163,6 @@ namespace RalroRo
                             break;
                         }
                         array = null;
-                        array = null;
                         // Every 10000 lines a full collection runs, to keep memory from the line
                         // text in check on large files.
                         if (Rct % 10000 == 0)

@@ -364,35 +364,35 @@ namespace ExcelDBTools.classes
                 {
                     // Recurse only into operands that are themselves expressions. A column or
                     // variable on either side is handled by the checks below.
-                    if (!(((dynamic)x).FirstExpression is ColumnReferenceExpression))
+                    if (!(x.FirstExpression is ColumnReferenceExpression))
                     {
-                        if (!(((dynamic)x).FirstExpression is VariableReference))
+                        if (!(x.FirstExpression is VariableReference))
                         {
-                            processDynamic(((dynamic)x).FirstExpression, result, tablesSelected, whereSelected);
+                            processDynamic(x.FirstExpression, result, tablesSelected, whereSelected);
                         }
                     }
-                    if (!(((dynamic)x).SecondExpression is ColumnReferenceExpression))
+                    if (!(x.SecondExpression is ColumnReferenceExpression))
                     {
-                        if (!(((dynamic)x).SecondExpression is VariableReference))
+                        if (!(x.SecondExpression is VariableReference))
                         {
-                            processDynamic(((dynamic)x).SecondExpression, result, tablesSelected, whereSelected);
+                            processDynamic(x.SecondExpression, result, tablesSelected, whereSelected);
                         }
                     }
-                    if (((dynamic)x).FirstExpression is ColumnReferenceExpression)
+                    if (x.FirstExpression is ColumnReferenceExpression)
                     {
-                        firstColumn = getColumn(((dynamic)x).FirstExpression as ColumnReferenceExpression, tablesSelected);
+                        firstColumn = getColumn(x.FirstExpression as ColumnReferenceExpression, tablesSelected);
                     }
-                    if (((dynamic)x).FirstExpression is VariableReference)
+                    if (x.FirstExpression is VariableReference)
                     {
-                        firstVariable = processVariableReference(((dynamic)x).FirstExpression as VariableReference, tablesSelected);
+                        firstVariable = processVariableReference(x.FirstExpression as VariableReference, tablesSelected);
                     }
-                    if (((dynamic)x).SecondExpression is ColumnReferenceExpression)
+                    if (x.SecondExpression is ColumnReferenceExpression)
                     {
-                        secondColumn = getColumn(((dynamic)x).SecondExpression as ColumnReferenceExpression, tablesSelected);
+                        secondColumn = getColumn(x.SecondExpression as ColumnReferenceExpression, tablesSelected);
                     }
-                    if (((dynamic)x).SecondExpression is VariableReference)
+                    if (x.SecondExpression is VariableReference)
                     {
-                        secondVariable = processVariableReference(((dynamic)x).SecondExpression as VariableReference, tablesSelected);
+                        secondVariable = processVariableReference(x.SecondExpression as VariableReference, tablesSelected);
                     }
                     // Pairs each side's variable with the column on the opposite side. For
                     // "o.Price > @3", firstColumn is Price and secondVariable has id 3, so the
