@@ -94,7 +94,6 @@ namespace RalroRo
             try
             {
                 RegistryKey regkey = null;
-                string s = CNSTEXCELregistryhive.Replace("$version", excelVersion); // REPLACE $VERSION
 
                 // Opened writable, so access denied surfaces as an exception and is returned as
                 // its message.

@@ -130,17 +130,17 @@ namespace RalroRo
 
                         case "C":
                             OleObjectToGet = "Columns";
-                            string[] W2tiRestrictions;
+                            string[] restr;
                             // A dotted name is split into schema and table, and only index 1 is
                             // used as the restriction. A name with more than one dot keeps only
                             // its second segment.
                             if (dataConnection.tableName.Contains('.'))
                             {
-                                W2tiRestrictions = dataConnection.tableName.Split('.');
+                                restr = dataConnection.tableName.Split('.');
                             }
                             else
                             {
-                                W2tiRestrictions = new string[] {
+                                restr = new string[] {
                                     null,
                                     dataConnection.tableName
                                 };
@@ -148,26 +148,26 @@ namespace RalroRo
 
                             // The four-slot restriction is catalog, schema, table and column. Only
                             // the table is restricted, so every column of that table is returned.
-                            string[] x2dRestrictions = new string[] {
+                            string[] Restrictions = new string[] {
                                 null,
                                 null,
-                                W2tiRestrictions[1],
+                                restr[1],
                                 null
                             };
                             // Three schema reads restrict the same table: generic Columns for the
                             // result rows, Indexes (whose table name is its fifth restriction) for
                             // uniqueness, and the OLE DB Columns table for size and flag details.
-                            RowReturn = olcselectworkbook.GetSchema(OleObjectToGet, x2dRestrictions);
+                            RowReturn = olcselectworkbook.GetSchema(OleObjectToGet, Restrictions);
                             //Retrieve and concatenate PRIMARY KEY and INDEXES
                             DataTable indexTableDetails = new DataTable();
                             OleObjectToGet = "Indexes";
-                            indexTableDetails = olcselectworkbook.GetSchema(OleObjectToGet, new string[] { null, null, null, null, W2tiRestrictions[1] });
+                            indexTableDetails = olcselectworkbook.GetSchema(OleObjectToGet, new string[] { null, null, null, null, restr[1] });
 
                             DataTable columnsTableDetails = new DataTable();
                             columnsTableDetails = olcselectworkbook.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] {
                                 null,
                                 null,
-                                W2tiRestrictions[1],
+                                restr[1],
                                 null
                             });
 
@@ -185,7 +185,7 @@ namespace RalroRo
                             // dot.
                             foreach (DataRow colrow in RowReturn.Rows)
                             {
-                                colrow["TABLE_SCHEMA"] = W2tiRestrictions[0];
+                                colrow["TABLE_SCHEMA"] = restr[0];
 
                                 //we are getting the type of info from the Indexes Table that we retrieved above
                                 foreach (DataRow idxrow in indexTableDetails.Rows)
