@@ -318,8 +318,8 @@ namespace RalroRo
                 // On any failure the caller still gets a table, named ERROR with a single ERROR
                 // column holding the message. Callers tell it apart by its TableName.
                 DataTable dtRowReturn = new DataTable("ERROR");
-                DataColumn errColOwn = new DataColumn("ERROR");
-                dtRowReturn.Columns.Add(errColOwn);
+                DataColumn errCol = new DataColumn("ERROR");
+                dtRowReturn.Columns.Add(errCol);
                 List<string> errList = new List<string>();
                 errList.Add(z.Message);
                 dtRowReturn.Rows.Add(errList.ToArray());
@@ -627,9 +627,9 @@ namespace RalroRo
                 Data.setBackgroundReporting(backgroundworker,'E',0,"Error!");
                 DataTable dtx = new DataTable();
                 dtx.TableName = "ERROR";
-                DataColumn errColBvn = new DataColumn();
-                errColBvn.ColumnName = "ERROR";
-                dtx.Columns.Add(errColBvn);
+                DataColumn errCol = new DataColumn();
+                errCol.ColumnName = "ERROR";
+                dtx.Columns.Add(errCol);
                 // When the provider is missing, an install hint row comes before the error message
                 // row.
                 if (!RalroRo.registry.isExcelOledbProviderInstalled)
