@@ -277,14 +277,14 @@ namespace ValvoLor
         public static List<string> getListOfProviders()
         {
             DataTable dtProviders = System.Data.Common.DbProviderFactories.GetFactoryClasses();
-            List<string> sQLList = new List<string>();
+            List<string> sqlList = new List<string>();
             foreach (DataRow row in dtProviders.Rows)
             {
                 foreach (DataColumn column in dtProviders.Columns)
                 {
                 }
             }
-            return sQLList;
+            return sqlList;
         }
 
 

@@ -414,13 +414,13 @@ namespace ValvoLor
                                 //
                                 // Fetch the schema to build the columns.
                                 //
-                                DataTable shecmaTable = sqlReader.GetSchemaTable();
-                                for (int i = 0; i < shecmaTable.Rows.Count; i++)
+                                DataTable schemaTable = sqlReader.GetSchemaTable();
+                                for (int i = 0; i < schemaTable.Rows.Count; i++)
                                 {
                                     //
                                     // Deduplicate column name - this is being used as header in Excel
                                     //
-                                    columnName = shecmaTable.Rows[i].ItemArray[0].ToString();
+                                    columnName = schemaTable.Rows[i].ItemArray[0].ToString();
                                     j = 1;
                                     while (DataTable.Columns[columnName] != null)
                                     {

@@ -180,7 +180,7 @@ namespace ValvoLor
 		public static string[] mySplit(string expression, string delimiter, string qualifier, bool ignoreCase)
 		{
 			bool IsInQualifier = false;
-			var Indexes = new ArrayList();
+			var elements = new ArrayList();
 			int index = 0;
 
 			// Every character is tested, and comparing only the characters left cannot run past the end.
@@ -193,18 +193,18 @@ namespace ValvoLor
 				}
 				else if (!IsInQualifier && delimiter != null && string.Compare(expression, i, delimiter, 0, delimiter.Length, ignoreCase) == 0)
 				{
-					Indexes.Add(expression.Substring(index, i - index));
+					elements.Add(expression.Substring(index, i - index));
 					index = i + delimiter.Length;
 				}
 			}
 			if (index < expression.Length)//dont add the last char if the string terminated with a delimiter, 
 			{
-				Indexes.Add(expression.Substring(index, expression.Length - index));
+				elements.Add(expression.Substring(index, expression.Length - index));
 			}
 
 
-			var copy = new string[Indexes.Count];
-			Indexes.CopyTo(copy);
+			var copy = new string[elements.Count];
+			elements.CopyTo(copy);
 			return copy;
 		}
 	} //end class
