@@ -18,7 +18,7 @@ namespace ValvoLor
     class excelInterop
     {
 
-        public delegate List<string> returnExcelEworkbooksDelegage(string excelFilename,bool hdrhastitles);
+        public delegate List<string> returnExcelWorkbooksDelegate(string excelFilename,bool hdrhastitles);
         /// <summary>
         /// Compares trimmed names on both sides, so " Name" matches "Name". The first match wins,
         /// and null comes back when no column matches.
@@ -87,7 +87,7 @@ namespace ValvoLor
                     // A zero or -1 size maps to memo, and any other size maps to varchar.
                     if (ColumnSize == 0) 
                     {
-                        return "memo"; ;
+                        return "memo";
                     }
                     if (ColumnSize == -1)  //memo
                     {                    
