@@ -53,7 +53,7 @@ namespace ValvoLor
 
                            if (currentframe.GetFileName() != null)
                            {
-                               errorlist.Add(currentframe.GetFileName().ToString());
+                               errorlist.Add(currentframe.GetFileName());
                            }
                            // Yields 0 when no debug symbols are available, so a frame may add a
                            // lone "0" line.

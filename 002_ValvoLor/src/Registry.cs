@@ -37,7 +37,6 @@ namespace ValvoLor
 			try
 			{
 				RegistryKey RK = null;
-				CNSTEXCELregistryhive.Replace("$version", excelVersion);
 				RK = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(CNSTEXCELregistryhive.Replace("$version", excelVersion), true);
 				if (RK != null)
 				{
@@ -100,7 +99,7 @@ namespace ValvoLor
 				return "NOREG";
 			try
 			{
-				resp = (string)RK.GetValue(inregkey, (object)none_val);
+				resp = (string)RK.GetValue(inregkey, none_val);
 			}
 			catch
 			{
@@ -119,7 +118,7 @@ namespace ValvoLor
 			string resp;
 			try
 			{
-				resp = (string)RK.GetValue(inregkey, (object)none_val);
+				resp = (string)RK.GetValue(inregkey, none_val);
 				if (withdecryption)
 				{
 					resp = decryptStringFromString_AES(resp, mykey);
@@ -145,7 +144,7 @@ namespace ValvoLor
 			RK = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regDir, false);
 			try
 			{
-				resp = (string)RK.GetValue(inregkey, (object)none_val);
+				resp = (string)RK.GetValue(inregkey, none_val);
 			}
 			catch
 			{
@@ -168,20 +167,20 @@ namespace ValvoLor
 				// Walks the path one segment at a time, so each missing level is created under the
 				// key opened for the previous segment. For "SOFTWARE\a\b" it opens "SOFTWARE",
 				// then "SOFTWARE\a", then "SOFTWARE\a\b".
-				string srtpath = null;
+				string strPath = null;
 				for (int i = 0; i < adir.Length; i++)
 				{
-					if (!string.IsNullOrEmpty(srtpath))
-						srtpath += @"\";
-					srtpath += adir[i];
+					if (!string.IsNullOrEmpty(strPath))
+						strPath += @"\";
+					strPath += adir[i];
 					try
 					{
-						RK1 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(srtpath, true);
+						RK1 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(strPath, true);
 						if (RK1 == null)
 						{
 							RK2.CreateSubKey(adir[i]).Close();
 							RK2.Close();
-							RK2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(srtpath, true);
+							RK2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(strPath, true);
 						}
 						else
 						{
@@ -205,7 +204,7 @@ namespace ValvoLor
 				}
 				else
 				{
-					RK2.SetValue(inregkey, (object)invalue);
+					RK2.SetValue(inregkey, invalue);
 				}
 				RK2.Close();
 			}
