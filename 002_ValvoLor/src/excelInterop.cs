@@ -370,9 +370,9 @@ namespace ValvoLor
                 DataTable eDT = new DataTable("ERROR");
                 DataColumn Col = new DataColumn("ERROR");
                 eDT.Columns.Add(Col);
-                List<string> theViews = new List<string>();
-                theViews.Add(e1.Message);
-                eDT.Rows.Add(theViews.ToArray());
+                List<string> errList = new List<string>();
+                errList.Add(e1.Message);
+                eDT.Rows.Add(errList.ToArray());
                 return eDT;
 
             }

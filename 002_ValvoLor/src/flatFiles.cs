@@ -242,9 +242,9 @@ namespace ValvoLor
             {
                 DataTable eDT = new DataTable("ERROR");
                 eDT.Columns.Add("ERROR");
-                List<string> theViews = new List<string>();
-                theViews.Add("ERROR: The number of columns in flat file is not the same.  Please check your delimiter and/or check your flat file.");
-                eDT.Rows.Add(theViews.ToArray());
+                List<string> errList = new List<string>();
+                errList.Add("ERROR: The number of columns in flat file is not the same.  Please check your delimiter and/or check your flat file.");
+                eDT.Rows.Add(errList.ToArray());
                 return eDT;
             }
 
