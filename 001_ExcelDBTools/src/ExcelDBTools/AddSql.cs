@@ -409,7 +409,7 @@ namespace ExcelDBTools
         /// </summary>
         private void parseParameters()
         {
-            bool playwarningmessage = false;
+            bool found = false;
             string myTableName = "";
 
             //Reset processedFlag
@@ -460,7 +460,7 @@ namespace ExcelDBTools
                     s.paramDescr = filterFields.justFieldName;
 
                     //get the data type of this field and determine what it should be.
-                    playwarningmessage = false;
+                    found = false;
                     foreach (DataTable d in _fieldsAll.Where(p => p.TableName != "ERROR"))
                     {
                         foreach (DataRow dr in d.Rows)
@@ -509,7 +509,7 @@ namespace ExcelDBTools
                                     s.paramType = "E";
                                     // Setting the flag ends the outer table loop after the first
                                     // match; it is reset before each filter's lookup.
-                                    playwarningmessage = true;
+                                    found = true;
 
                                     //some defaults
                                     if (s.paramName == "SETID")
@@ -522,7 +522,7 @@ namespace ExcelDBTools
                             }
 
                         }
-                        if (playwarningmessage)
+                        if (found)
                         {
                             break;
                         }
@@ -539,13 +539,13 @@ namespace ExcelDBTools
                 // not return entities that were added but not yet saved.
                 _db.SaveChanges();
             }
-            playwarningmessage = false;
+            found = false;
             foreach (sqlDtl d in _db.sqlDtl.Where(p => p.SqlId == _sqlHdr.SqlId && (p.processedFlag == " ")))
             {
                 _db.sqlDtl.Remove(d);
-                playwarningmessage = true;
+                found = true;
             }
-            if (playwarningmessage)
+            if (found)
             {
                 _db.SaveChanges();
             }
